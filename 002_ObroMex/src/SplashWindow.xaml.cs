@@ -1,0 +1,37 @@
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+
+namespace ObroMex
+{
+    /// <summary>
+    /// Interaction logic for SplashWindow.xaml
+    /// </summary>
+    public partial class SplashWindow : Window
+    {
+        public SplashWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+		{
+		}
+
+        /// <summary>
+        /// Any mouse button pressed anywhere on the window skips the clip and closes the splash.
+        /// </summary>
+        private void Window_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// When the clip plays to its end, the splash closes on its own without user input.
+        /// </summary>
+        private void Player_MediaEnded(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+    }
+}

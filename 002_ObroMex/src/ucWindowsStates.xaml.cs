@@ -1,0 +1,43 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+namespace ObroMex
+{
+    public partial class ucWindowsStates : UserControl
+    {
+        /// <summary>
+        /// Replaced by the constructor argument, so the window built here is never the one
+        /// minimized or maximized.
+        /// </summary>
+        System.Windows.Window tempWindow = new System.Windows.Window();
+        public ucWindowsStates(System.Windows.Window myWindow)
+        {
+            InitializeComponent();
+            tempWindow = myWindow;
+
+        }
+        /// <summary>
+        /// Closes the logical parent, not the constructor's window, so this control must sit
+        /// directly inside a Window or the cast fails.
+        /// </summary>
+        private void btClose_Click(object sender, RoutedEventArgs e)
+        {
+            ((Window)this.Parent).Close();
+        }
+
+        private void btMax_Click(object sender, RoutedEventArgs e)
+        {
+            // Any state other than Normal, including Minimized, goes back to Normal.
+            if (tempWindow.WindowState == WindowState.Normal)
+                tempWindow.WindowState = WindowState.Maximized;
+            else
+                tempWindow.WindowState = WindowState.Normal;
+        }
+
+        private void btMin_Click(object sender, RoutedEventArgs e)
+        {
+            tempWindow.WindowState = WindowState.Minimized;
+        }
+    }
+}
