@@ -162,11 +162,11 @@ namespace notation
 	 
 	   /// <summary>
 	   /// Appends at the cursor panel7 and advances it by lenght. Nothing is added once current
-	   /// reaches 1000.
+	   /// reaches ArrayLenght, the size of the slot arrays.
 	   /// </summary>
 	   public  void Insert_Note_After(int note,Note_Duration duration,Sore_Koron sore_koron_diez_bemol,Dot dot,int cent)
 	   {
-		   if(current < 1000)
+		   if(current < ArrayLenght)
               {
 		   // Grows the staff once the next slot would pass its right edge. With begin 27 and
 		   // lenght 65 this first happens at current 10: 11 × 65 + 27 = 742 > 727. The five staff
@@ -677,7 +677,7 @@ namespace notation
 	    }
 	     public  void Insert_Rest(Note_Duration duration)
 	     {
-	          if(current < 1000)
+	          if(current < ArrayLenght)
               {
 			    if((current+1)*lenght + begin > end)
 			    {
@@ -834,6 +834,14 @@ namespace notation
 		     
 
                        }
+		       // The slot's number and cent labels go with it.
+		       if(ScorePanel.Controls.ContainsKey("no"+control_no.ToString()))
+		           ScorePanel.Controls["no"+control_no.ToString()].Dispose();
+		       if(!string.IsNullOrEmpty(cent_name[control_no]))
+		       {
+		           ScorePanel.Controls[cent_name[control_no]].Dispose();
+		           cent_name[control_no]="";
+		       }
 
 		       control_no = temp;
                //son insert edilen note mu silinmek istenen
@@ -874,12 +882,12 @@ namespace notation
 	   
        /// <summary>
        /// Expects the control to sit directly on a Form3; any other parent makes the cast throw
-       /// InvalidCastException. Octave: n up to 59 gives 1, n 60 gives 2, and n 84 gives 25 / 12 +
+       /// InvalidCastException. Octave: n up to 59 gives 1, n 60 to 71 gives 2, and n 84 gives 24 / 12 +
        /// 2 = 4.
        /// </summary>
        void Reload_control(int n)
        {
-          ((Form3)this.Parent).Cent_Octave = ((n - 59) > 0) ? ((n - 59) /12) + 2 : 1;
+          ((Form3)this.Parent).Cent_Octave = ((n - 60) >= 0) ? ((n - 60) /12) + 2 : 1;
           // Folds the semitone within the octave onto a step index 0–6, with each sharp taking the
           // natural below it (1 → 0, 3 → 1, 6 → 3). For n below 48 the C# remainder is negative,
           // no case matches, and Note_Name keeps its value.
