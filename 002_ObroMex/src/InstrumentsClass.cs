@@ -158,7 +158,7 @@ namespace ObroMex
                                             flowDocument.Document.Blocks.FirstBlock.FontWeight = FontWeights.Bold;
 
                                         }
-                                        flowDocument.Document.Blocks.FirstBlock.FontFamily = new FontFamily(uClass.CorrectFontName(uClass.SetDefault(uClass.GetNode("FontName"), "B Nazanin").ToString()));
+                                        flowDocument.Document.Blocks.FirstBlock.FontFamily = new FontFamily(uClass.CorrectFontName(uClass.SetDefault(uClass.GetNode("FontName"), "Nazanin").ToString()));
                                         Block tempBlock = flowDocument.Document.Blocks.FirstBlock;
                                         // The loop walks NextBlock from the first block, so it
                                         // visits Count - 1 blocks; for three blocks it changes
@@ -183,7 +183,7 @@ namespace ObroMex
 
                                             }
                                             sBrush = new SolidColorBrush();
-                                            tempBlock.NextBlock.FontFamily = new FontFamily(uClass.CorrectFontName(uClass.SetDefault(uClass.GetNode("FontName"), "B Nazanin").ToString()));
+                                            tempBlock.NextBlock.FontFamily = new FontFamily(uClass.CorrectFontName(uClass.SetDefault(uClass.GetNode("FontName"), "Nazanin").ToString()));
                                             tempBlock.NextBlock.Typography.Fraction = FontFraction.Stacked;
 
                                             sBrush.Color = Color.FromRgb(Convert.ToByte(uClass.SetDefault(uClass.GetNode("TextColorRed"), 51)),
@@ -209,7 +209,7 @@ namespace ObroMex
                                         // same block, so the user size comes from that block's own
                                         // size.
                                         flowDocument.Document.Blocks.FirstBlock.FontSize = uClass.GetFontSize(flowDocument.Document.Blocks.LastBlock.FontSize.ToString());
-                                        flowDocument.Document.Blocks.FirstBlock.FontFamily = new FontFamily(uClass.CorrectFontName(uClass.SetDefault(uClass.GetNode("FontName"), "B Nazanin").ToString()));
+                                        flowDocument.Document.Blocks.FirstBlock.FontFamily = new FontFamily(uClass.CorrectFontName(uClass.SetDefault(uClass.GetNode("FontName"), "Nazanin").ToString()));
                                         sBrush.Color = Color.FromRgb(Convert.ToByte(uClass.SetDefault(uClass.GetNode("TextColorRed"), 51)),
                                    Convert.ToByte(uClass.SetDefault(uClass.GetNode("TextColorGreen"), 51)),
                                    Convert.ToByte(uClass.SetDefault(uClass.GetNode("TextColorBlue"), 51)));

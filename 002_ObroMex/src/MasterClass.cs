@@ -510,7 +510,7 @@ namespace ObroMex
             }
             catch (Exception ex)
             {
-                ErrorWindow myError = new ErrorWindow(myMedia);
+                ErrorWindow myError = new ErrorWindow(myMedia, true);
                 // Errors are told apart by their exact English message text. Under a runtime with
                 // a different UI language these texts differ, and no message is shown.
                 if (ex.Message.ToString() == "Cannot set Visibility or call Show or ShowDialog after window has closed.")

@@ -428,9 +428,9 @@ namespace ObroMex
 
                                 break;
 
-                            case "Signs":
+                            case "Auxiliary Signs":
 
-                                MyString2 = "Signs";
+                                MyString2 = "AuxiliarySigns";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(5, myWindow.MusicTheoryUserControl.btAuxSigns);
                                 myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8]), myWindow.MusicTheoryUserControl.firstButtonClick,

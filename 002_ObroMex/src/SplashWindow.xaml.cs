@@ -14,8 +14,12 @@ namespace ObroMex
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Plays the splash clip that lies beside the program.
+        /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e)
 		{
+			Player.Source = new System.Uri(MasterClass.GetRealPath("\\Splash.wav"));
 		}
 
         /// <summary>

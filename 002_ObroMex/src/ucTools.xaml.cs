@@ -216,9 +216,9 @@ namespace ObroMex
 
             if (myUser.IsUserHaveSettings())
             {
-                // A missing or empty FontName falls back to "B Nazanin". A string matching no item
+                // A missing or empty FontName falls back to "Nazanin". A string matching no item
                 // leaves the index at -1, which the check below turns into 0.
-                cmbFontName.SelectedItem = myUser.SetDefault(myUser.GetNode("FontName"), "B Nazanin").ToString();
+                cmbFontName.SelectedItem = myUser.SetDefault(myUser.GetNode("FontName"), "Nazanin").ToString();
                 // Only "Small", "Medium" or "Large" match an item here.
                 cmbFontSize.SelectedValue = myUser.GetNode("FontSize");
 

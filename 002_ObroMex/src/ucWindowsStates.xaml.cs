@@ -18,12 +18,11 @@ namespace ObroMex
 
         }
         /// <summary>
-        /// Closes the logical parent, not the constructor's window, so this control must sit
-        /// directly inside a Window or the cast fails.
+        /// Closes the window given to the constructor, the same one Max and Min act on.
         /// </summary>
         private void btClose_Click(object sender, RoutedEventArgs e)
         {
-            ((Window)this.Parent).Close();
+            tempWindow.Close();
         }
 
         private void btMax_Click(object sender, RoutedEventArgs e)
