@@ -34,7 +34,7 @@ namespace Tests
             return form.note1.Controls.Find(name, true).FirstOrDefault(c => c.Name == name && !c.IsDisposed);
         }
 
-        private static string Play(Form3 form)
+        private static string[] Play(Form3 form)
         {
             TextWriter console = Console.Out;
             var sent = new StringWriter();
@@ -50,7 +50,7 @@ namespace Tests
             {
                 Console.SetOut(console);
             }
-            return sent.ToString();
+            return sent.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         [Fact]
@@ -144,7 +144,7 @@ namespace Tests
                 Choose(form, 5, 2, Sore_Koron.nothing, Note_Duration.sixty_fourth, Dot.nothing, 25);
                 form.btInsertNote.PerformClick();
 
-                string[] sent = Play(form).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                string[] sent = Play(form);
                 Assert.Equal(new[]
                 {
                     "PitchWheel 0 0 64", "NoteOn 0 69 100", "NoteOff 0 69 0",
@@ -187,7 +187,7 @@ namespace Tests
                 Choose(form, 1, 2, sign, Note_Duration.sixty_fourth, Dot.nothing, 0);
                 form.btInsertNote.PerformClick();
                 Assert.Equal(form.note1.note_position[62], Find(form, "n1").Top + Find(form, "n1").Height - 14);
-                string[] sent = Play(form).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                string[] sent = Play(form);
                 Assert.Equal(bend, sent[0]);
                 Assert.Equal(on, sent[1]);
             }
