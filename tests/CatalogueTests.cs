@@ -28,7 +28,7 @@ namespace Tests
         [Theory]
         [InlineData("Data2.xml")]
         [InlineData("Sydafen.xml")]
-        public void EveryFileTheCatalogueNamesShipsAndEachTextPageHasTwoParagraphs(string catalogue)
+        public void EveryFileTheCatalogueNamesShipsAndOnlyPagesSearchCanOpenHaveTwoParagraphs(string catalogue)
         {
             foreach (XmlAttribute src in Load(catalogue).SelectNodes("//@src|//@imageSrc"))
             {
@@ -37,9 +37,13 @@ namespace Tests
                 {
                     var page = new XmlDocument();
                     page.Load(Local(src.Value));
-                    Assert.True(page.GetElementsByTagName("Paragraph").Count >= 2, src.Value);
                     // Search opens a text result from the parts of its full path.
                     string[] parts = (@"C:\Program Files\ObroMex" + src.Value).Split('\\');
+                    // Search lists only pages of two or more paragraphs, and has no case for Other.
+                    if (parts[6] == "Other")
+                        Assert.Equal(1, page.GetElementsByTagName("Paragraph").Count);
+                    else
+                        Assert.True(page.GetElementsByTagName("Paragraph").Count >= 2, src.Value);
                     Assert.Contains(parts[5], new[] { "Instruments", "Style", "Music Theory", "Info" });
                     Assert.True(char.IsDigit(parts[8][parts[8].LastIndexOf('-') - 1]), src.Value);
                 }

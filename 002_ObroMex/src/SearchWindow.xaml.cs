@@ -381,9 +381,9 @@ namespace ObroMex
                                 MyString2 = "PrimaryConceptions";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(0, myWindow.MusicTheoryUserControl.btConsept);
-                                // Page digit n opens page "mybt"+n with border slot n-1. For
-                                // example, "3" gives "mybt3" and slot 2. A digit of 0 gives slot
-                                // -1 and throws.
+                                // Page number n opens page "mybt"+n with border slot n-1. For
+                                // example, "3" gives "mybt3" and slot 2, and "14" gives "mybt14"
+                                // and slot 13.
                                 myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
                                     myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(MyString[8])) - 1], ref myWindow.MusicTheoryUserControl.myBorder2);
                                 break;
@@ -463,7 +463,7 @@ namespace ObroMex
                         myWindow.MusicTheoryUserControl.GetSubMenu(MyString2);
                         myWindow.MusicTheoryUserControl.btClick = MyString2;
                         // The submenu name is looked up from the section title in segment 6 and
-                        // the page digit. A pair not listed in GetSubMenuName gives "".
+                        // the page number. A pair not listed in GetSubMenuName gives "".
                         myWindow.MusicTheoryUserControl.JustFunction("mybt" + GetPageNumber(MyString[8]), GetSubMenuName(MyString[6], GetPageNumber(MyString[8])), MyString2);
                         myWindow.InstrumetsUserControl.Visibility = Visibility.Hidden;
                         myWindow.ToolsUseControl.Visibility = Visibility.Hidden;
@@ -859,15 +859,14 @@ namespace ObroMex
             return "";
         }
         /// <summary>
-        /// Same extraction as GetPageName, but returns the raw character. For example, "a7-b" gives
-        /// "7". Because only one character is taken, pages numbered 10 and above cannot be picked
-        /// this way.
+        /// Returns the whole number just before the last '-' in fileName. For example,
+        /// "Page14-1.xaml" gives "14" and "a7-b" gives "7".
         /// </summary>
         string GetPageNumber(string fileName)
         {
 
-            string pageStr = fileName.Substring(fileName.LastIndexOf('-') - 1, 1);
-            return pageStr;
+            string pageStr = fileName.Substring(0, fileName.LastIndexOf('-'));
+            return pageStr.Substring(pageStr.TrimEnd("0123456789".ToCharArray()).Length);
         }
         /// <summary>
         /// Builds one control per stored row. Rows at or beyond each counter are never read, so

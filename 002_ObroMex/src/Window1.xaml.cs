@@ -61,6 +61,7 @@ namespace ObroMex
             MusicTheoryUserControl.btClick = "PrimaryConceptions";
             MusicTheoryUserControl.GetSubMenu("PrimaryConceptions");
             MusicTheoryUserControl.JustFunction();
+            MusicTheoryUserControl.myBorder2 = MusicTheoryUserControl.myBorder[0];
             btClick = "Instruments";
             PressedAndUnpressed(0, btInstruments);
         }
