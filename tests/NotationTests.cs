@@ -70,8 +70,8 @@ namespace Tests
                 Control head = Find(form, "n1");
                 Assert.Equal(form.note1.note_position[64] - head.Height + 14, head.Top);
                 Assert.NotNull(Find(form, "s1"));
-                Assert.NotNull(Find(form, "d1"));
-                Assert.Equal("20", Find(form, "c1").Text);
+                Assert.NotNull(Find(form, "dot1"));
+                Assert.Equal("20", Find(form, "cent1").Text);
                 Assert.Equal("2", Find(form, "no2").Text);
                 Assert.Equal(form.note1.Rest_Duration[4], Find(form, "r2").Top);
             }
@@ -98,7 +98,7 @@ namespace Tests
                 Assert.Equal(79, form.note1.Anote_no[1]);
                 Assert.Equal(form.note1.note_position[79], Find(form, "n1").Top);
                 Assert.NotNull(Find(form, "s1"));
-                Assert.Null(Find(form, "c1"));
+                Assert.Null(Find(form, "cent1"));
 
                 form.btNext.PerformClick();
                 form.btReplaceRest.PerformClick();
@@ -121,15 +121,29 @@ namespace Tests
                 form.btDelete.PerformClick();
                 Assert.Equal(2, form.note1.current);
                 Assert.Null(Find(form, "n2"));
-                Assert.Null(Find(form, "d2"));
+                Assert.Null(Find(form, "dot2"));
                 Assert.Null(Find(form, "no2"));
-                Assert.Null(Find(form, "c2"));
+                Assert.Null(Find(form, "cent2"));
 
                 form.Cent_Numeric = 0;
                 form.btInsertNote.PerformClick();
-                Assert.Null(Find(form, "c2"));
+                Assert.Null(Find(form, "cent2"));
                 Assert.NotNull(Find(form, "n1"));
                 Assert.NotNull(Find(form, "s1"));
+            }
+        }
+
+        [Fact]
+        public void Delete_KeepsTheLedgerLinesOfOtherSlots()
+        {
+            using (Form3 form = Open())
+            {
+                Choose(form, 0, 1, Sore_Koron.nothing, Note_Duration.quarter, Dot.nothing, 0);
+                for (int i = 0; i < 12; i++)
+                    form.btInsertNote.PerformClick();
+                form.btDelete.PerformClick();
+                Assert.NotNull(Find(form, "D12"));
+                Assert.Null(Find(form, "D112"));
             }
         }
 

@@ -237,7 +237,7 @@ namespace notation
 				break;
 		   }		 
 		    Point pic_loc = new Point(position.X+23,position.Y+3);
-		    pic_dot.Name = "d" + current.ToString(); 
+		    pic_dot.Name = "dot" + current.ToString(); 
 		    pic_dot.Location = pic_loc;
             pic_dot.pos = current;
             ScorePanel.Controls.Add(pic_dot);
@@ -431,7 +431,7 @@ namespace notation
 	    }
 	    /// <summary>
 	    /// Rows below the middle staff line (Y greater than 82) take the _down pictures and set
-	    /// is_down; rows at or above it take the _up ones. Whole notes leave is_down as it was. Any
+	    /// is_down; rows at or above it take the _up ones. Whole notes have no stem and clear it. Any
 	    /// duration not listed returns an empty DrawingArea.
 	    /// </summary>
 	    public DrawingArea Find_Note_Picture(Note_Duration duration,int temp)
@@ -440,6 +440,7 @@ namespace notation
 		    if(duration == Note_Duration.whole)
 		   {
 		    pic_note=new DrawingArea(notation.Properties.Resources.WholeNote); 
+		    is_down=false;
 		   }
 		  else if(temp>height_limit)
 		   {
@@ -557,6 +558,7 @@ namespace notation
 			    pic_sore_koron.Name = "s" + control_no.ToString();
 			    symbol[control_no]=pic_sore_koron.Name;
 			    ScorePanel.Controls.Add(pic_sore_koron);
+			    pic_sore_koron.BringToFront();
 		     }
 		     else
 		     {
@@ -583,10 +585,11 @@ namespace notation
 				break;
 		   }		 
 		    Point pic_loc = new Point(position.X+23,position.Y+3);
-		    pic_dot.Name = "d" + control_no.ToString(); 
+		    pic_dot.Name = "dot" + control_no.ToString(); 
 		    pic_dot.Location = pic_loc;
 		    pic_dot.pos = control_no;
 		    ScorePanel.Controls.Add(pic_dot);
+		    pic_dot.BringToFront();
 		}
 		    DrawingArea pic_note = Find_Note_Picture(duration,position.Y);
 		    if(is_down)position.Y=position.Y-pic_note.Height+14;
@@ -600,6 +603,7 @@ namespace notation
 		    control_name[control_no]=pic_note.Name;
 
 		    ScorePanel.Controls.Add(pic_note);
+		    pic_note.BringToFront();
            
 	   }
 	   /// <summary>
@@ -639,9 +643,11 @@ namespace notation
 	   }
 	   public void RemoveDot()
 	   {
-		   if(ScorePanel.Controls.Contains(ScorePanel.Controls["d"+control_no.ToString()]))
+		   // Controls finds names without regard to case, so a dot named "d12" would match slot 2's
+		   // ledger line "D1"+"2"; dots are named "dot" and cent labels "cent" for that reason.
+		   if(ScorePanel.Controls.Contains(ScorePanel.Controls["dot"+control_no.ToString()]))
 		   {
-		      ScorePanel.Controls["d"+control_no.ToString()].Dispose();
+		      ScorePanel.Controls["dot"+control_no.ToString()].Dispose();
 	      }
 	   }
 	    public DrawingArea Find_Rest_Picture(Note_Duration duration)
@@ -701,6 +707,7 @@ namespace notation
             symbol[current] = "";
             pic_note.Click += new EventHandler(this.Note_Click);
 		    ScorePanel.Controls.Add(pic_note);
+		    pic_note.BringToFront();
 		    Insert_Number();
 		    current=current+1;
 		    
@@ -749,7 +756,7 @@ namespace notation
 		    lbl.ForeColor = Color.Red;
 		    lbl.AutoSize = true;
 		    lbl.Location=new Point(panel7.Location.X,max_height);
-		    lbl.Name="c"+current.ToString();
+		    lbl.Name="cent"+current.ToString();
 		    cent_name[current]=lbl.Name;
 		    ScorePanel.Controls.Add(lbl);
 		    lbl.BringToFront();
@@ -763,15 +770,15 @@ namespace notation
 		    return;
 		     // Updates an existing label in place, and cent 0 removes it. Otherwise a new label is
 		     // placed at the selected control's X.
-		     if(ScorePanel.Controls.Contains(ScorePanel.Controls["c"+control_no.ToString()]))
+		     if(ScorePanel.Controls.Contains(ScorePanel.Controls["cent"+control_no.ToString()]))
 		    {
 		       if(cent == 0)
 		       {
 			 cent_name[control_no]="";
-			 ScorePanel.Controls["c"+control_no.ToString()].Dispose();
+			 ScorePanel.Controls["cent"+control_no.ToString()].Dispose();
 		       }
 		       else
-			 ScorePanel.Controls["c"+control_no.ToString()].Text  = cent.ToString();
+			 ScorePanel.Controls["cent"+control_no.ToString()].Text  = cent.ToString();
 		     }
 		     else if(cent != 0)
 		     {
@@ -781,7 +788,7 @@ namespace notation
 		       lbl.ForeColor = Color.Red;
 		       lbl.AutoSize = true;
 		       lbl.Location=new Point(ScorePanel.Controls[control_name[control_no]].Location.X,max_height);
-		       lbl.Name="c"+control_no.ToString();
+		       lbl.Name="cent"+control_no.ToString();
 		       cent_name[control_no]=lbl.Name; 
 		       ScorePanel.Controls.Add(lbl);
 		     }
