@@ -37,7 +37,8 @@ namespace ObroMex
         }
         /// <summary>
         /// Blocks until closed. btValue is never set to true in this class, so this always returns
-        /// false and serves only to display the message.
+        /// false and serves only to display the message; a window that cannot be shown passes the
+        /// message to a plain message box.
         /// </summary>
         public bool Show(string strMessage)
         {
@@ -50,12 +51,19 @@ namespace ObroMex
             }
             catch (Exception ex)
             {
+                MessageBox.Show(strMessage);
             }
             return false;
         }
+        /// <summary>
+        /// Builds the window with the message already in place, so a plain Show displays it.
+        /// </summary>
         public ErrorWindow(string strMessage)
         {
+            InitializeComponent();
             messageValue = strMessage;
+            txtExplain.Text = messageValue;
+            txtExplain.TextAlignment = TextAlignment.Right;
         }
 
         public bool ResultValue()

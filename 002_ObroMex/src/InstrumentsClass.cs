@@ -110,11 +110,9 @@ namespace ObroMex
                                     this.FileNotFound();
                                     return null;
                                 }
-                                // The stream is never disposed, so the file stays open until the
-                                // stream is finalized.
-                                FileStream fReader = new FileStream(srcPath, FileMode.Open, FileAccess.Read);
-
-                                flowDocument.Document = XamlReader.Load(fReader) as FlowDocument;
+                                // The stream is closed once the page is read, also when reading fails.
+                                using (FileStream fReader = new FileStream(srcPath, FileMode.Open, FileAccess.Read))
+                                    flowDocument.Document = XamlReader.Load(fReader) as FlowDocument;
                                 flowDocument.FocusVisualStyle = null;
                                 // Users without saved settings get a fixed font and line height
                                 // and keep the colours and sizes from the XAML file.
@@ -483,8 +481,12 @@ namespace ObroMex
                 {
                     myError.Show("خطا 108: فایل اصلی پیدا نشد");
                     // Only a missing catalogue closes the main window; any other load failure
-                    // returns null with no message.
+                    // shows error 105 and returns null.
                     this.myWindow1.Close();
+                }
+                else
+                {
+                    myError.Show("خطا 105 : خطا ، لطفا دوباره سعی کنید ");
                 }
             }
             // Null is returned for every failure, including an early stop on a missing file, so
@@ -540,9 +542,8 @@ namespace ObroMex
                             return;
                         }
                         myMaster.Logger(srcPath);
-                        FileStream fstream = new FileStream(srcPath, FileMode.Open, FileAccess.Read);
-
-                        flowDocument.Document = XamlReader.Load(fstream) as FlowDocument;
+                        using (FileStream fstream = new FileStream(srcPath, FileMode.Open, FileAccess.Read))
+                            flowDocument.Document = XamlReader.Load(fstream) as FlowDocument;
                         flowDocument.FocusVisualStyle = null;
                         flowDocument.Document.FontFamily = new FontFamily("B Nazanin");
                         flowDocument.Document.LineHeight = 7;
@@ -978,10 +979,13 @@ namespace ObroMex
                     {
                         if (xNode.Name == instrumentName)
                         {
-                            // Returns as soon as the instrument element is reached, so the page is
-                            // looked up only under its first child; a page held in a later child
-                            // of the instrument is not found by this path.
-                            return tempList = GetNode(xNode.ChildNodes[i], nodeName, PageNumber);
+                            // Once the instrument element is reached, its children are searched in
+                            // turn until one of them holds the page.
+                            tempList = GetNode(xNode.ChildNodes[i], nodeName, PageNumber);
+                            if (tempList != null)
+                            {
+                                break;
+                            }
                         }
                         else
                         {

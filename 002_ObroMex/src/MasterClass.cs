@@ -247,23 +247,22 @@ namespace ObroMex
                     //Deleting childs of media element
                     ((Window1)myWindow1).InstrumetsUserControl.stMedia.Children.Clear();
                     // Clearing the media panel first drops its elements, which may be holding the
-                    // file open before this exclusive open.
-                    FileStream src = File.Open(strPath, FileMode.Open);
+                    // file open before this exclusive open. The stream is closed on every way out.
+                    using (FileStream src = File.Open(strPath, FileMode.Open))
+                    {
 
-                    //This is For Getting Access Rights On Target File
+                        //This is For Getting Access Rights On Target File
 
-                    File.GetLastAccessTime(strPath);
+                        File.GetLastAccessTime(strPath);
 
-                    //Modifying Access Rules
+                        //Reading Access Rules
 
-                    System.Security.AccessControl.FileSecurity sec = File.GetAccessControl(strPath);
+                        System.Security.AccessControl.FileSecurity sec = File.GetAccessControl(strPath);
 
-                    // Grants full control to the named account. True is returned only if opening,
-                    // reading and rewriting the access rules all succeed.
-                    sec.AddAccessRule(new System.Security.AccessControl.FileSystemAccessRule("LabStation", System.Security.AccessControl.FileSystemRights.FullControl, System.Security.AccessControl.AccessControlType.Allow));
-                    File.SetAccessControl(strPath, sec);
-
-                    return true;
+                        // True is returned only if opening the file and reading its access rules both
+                        // succeed; the rules are left as they are.
+                        return true;
+                    }
 
                 }
             }
@@ -511,8 +510,8 @@ namespace ObroMex
             catch (Exception ex)
             {
                 ErrorWindow myError = new ErrorWindow(myMedia, true);
-                // Errors are told apart by their exact English message text. Under a runtime with
-                // a different UI language these texts differ, and no message is shown.
+                // Errors are told apart by their exact English message text. Any other message,
+                // as under a runtime with a different UI language, gets the general error 105.
                 if (ex.Message.ToString() == "Cannot set Visibility or call Show or ShowDialog after window has closed.")
                 {
                     myError.Show("خطای 101 : خطا در هنگام اجرا");
@@ -520,9 +519,13 @@ namespace ObroMex
 
                 // A button with a null FilePath makes the Uri constructor throw, and that throw
                 // surfaces as this message.
-                if (ex.Message.ToString() == "Value cannot be null.\r\nParameter name: uriString")
+                else if (ex.Message.ToString() == "Value cannot be null.\r\nParameter name: uriString")
                 {
                     myError.Show("خطای 102 : فایل پیدا نشد");
+                }
+                else
+                {
+                    myError.Show("خطا 105 : خطا ، لطفا دوباره سعی کنید ");
                 }
             }
         }
@@ -849,9 +852,11 @@ namespace ObroMex
                     {
                         if (xNode.Name == instrumentName)
                         {
-                            // Once the instrument element is found, this returns on its first
-                            // child, so only that first child's subtree is searched for the page.
-                            return xNodeReturn = GetNode(xNode.ChildNodes[nodeCount], nodeName, PageNumber);
+                            // Once the instrument element is found, its children are searched in
+                            // turn until one of them holds the page.
+                            xNodeReturn = GetNode(xNode.ChildNodes[nodeCount], nodeName, PageNumber);
+                            if (xNodeReturn != null)
+                                break;
                         }
                         else
                         {

@@ -53,9 +53,15 @@ namespace ObroMex
             }
             return false;
         }
+        /// <summary>
+        /// Builds the window with the message already in place, so a plain Show displays it.
+        /// </summary>
         public MessageWindow(string strMessage)
         {
+            InitializeComponent();
             messageValue = strMessage;
+            txtExplain.Text = messageValue;
+            txtExplain.TextAlignment = TextAlignment.Right;
         }
 
         public bool ResultValue()

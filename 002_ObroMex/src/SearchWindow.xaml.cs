@@ -101,10 +101,9 @@ namespace ObroMex
                             // resolved path is what goes into the result row and later becomes the
                             // button text.
                             string path = MasterClass.GetRealPath(xNode.Attributes["src"].Value);
-                            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-                            tempMyFlowDocument.Document = XamlReader.Load(fs) as FlowDocument;
+                            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+                                tempMyFlowDocument.Document = XamlReader.Load(fs) as FlowDocument;
                             Block myPage = tempMyFlowDocument.Document.Blocks.FirstBlock;
-                            FlowDocument mydoc = new FlowDocument();
                             FlowDocument alldoc = new FlowDocument();
 
                             myFlowDocument = tempMyFlowDocument;
@@ -129,7 +128,8 @@ namespace ObroMex
                                         alldoc.Blocks.Add(myFlowDocument.Document.Blocks.FirstBlock);
                                     // Each step tests the current first block's first inline and
                                     // then its last inline. A hit on either records the file and
-                                    // leaves the loop.
+                                    // leaves the loop; otherwise only that tested block moves out to
+                                    // alldoc, and the next block becomes the first.
                                     while (tempMyFlowDocument.Document.Blocks.Count > 0)
                                     {
 
@@ -144,8 +144,6 @@ namespace ObroMex
                                         }
                                         else
                                         {
-                                            if (myFlowDocument.Document.Blocks.FirstBlock != null)
-                                                mydoc.Blocks.Add(myFlowDocument.Document.Blocks.FirstBlock);/////aval
                                             if (tempMyFlowDocument.Document.Blocks.FirstBlock != null)
                                                 if (((Run)((Paragraph)tempMyFlowDocument.Document.Blocks.FirstBlock).Inlines.LastInline).Text.Contains(searchWord))
                                                 {
@@ -157,11 +155,6 @@ namespace ObroMex
                                                     buttonText[textCounter++, 0] = path;
                                                     break;
 
-                                                }
-                                                else
-                                                {
-                                                    if (myFlowDocument.Document.Blocks.FirstBlock != null)
-                                                        mydoc.Blocks.Add(myFlowDocument.Document.Blocks.LastBlock);
                                                 }
                                         }
                                         if (myFlowDocument.Document.Blocks.FirstBlock != null)
@@ -313,37 +306,37 @@ namespace ObroMex
                             case "Barok":
 
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicStyle);
-                                myWindow.StyleUserControl.PressedAndUnpressed(0, myWindow.StyleUserControl.btBarok);
+                                myWindow.StyleUserControl.PressedAndUnpressed(1, myWindow.StyleUserControl.btBarok);
                                 myWindow.StyleUserControl.justFunction("Barok", "1", "West");
                                 break;
                             case "Romantic":
 
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicStyle);
-                                myWindow.StyleUserControl.PressedAndUnpressed(0, myWindow.StyleUserControl.btRomantic);
+                                myWindow.StyleUserControl.PressedAndUnpressed(1, myWindow.StyleUserControl.btRomantic);
                                 myWindow.StyleUserControl.justFunction("Romantic", "1", "West");
                                 break;
                             case "Renaisance":
 
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicStyle);
-                                myWindow.StyleUserControl.PressedAndUnpressed(0, myWindow.StyleUserControl.btRenaissance);
+                                myWindow.StyleUserControl.PressedAndUnpressed(1, myWindow.StyleUserControl.btRenaissance);
                                 myWindow.StyleUserControl.justFunction("Renaisance", "1", "West");
                                 break;
                             case "Classic":
 
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicStyle);
-                                myWindow.StyleUserControl.PressedAndUnpressed(0, myWindow.StyleUserControl.btClassic);
+                                myWindow.StyleUserControl.PressedAndUnpressed(1, myWindow.StyleUserControl.btClassic);
                                 myWindow.StyleUserControl.justFunction("Classic", "1", "West");
                                 break;
                             case "Medival":
 
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicStyle);
-                                myWindow.StyleUserControl.PressedAndUnpressed(0, myWindow.StyleUserControl.btMiddle);
+                                myWindow.StyleUserControl.PressedAndUnpressed(1, myWindow.StyleUserControl.btMiddle);
                                 myWindow.StyleUserControl.justFunction("Medival", "1", "West");
                                 break;
                             case "Century":
 
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicStyle);
-                                myWindow.StyleUserControl.PressedAndUnpressed(0, myWindow.StyleUserControl.btCentury);
+                                myWindow.StyleUserControl.PressedAndUnpressed(1, myWindow.StyleUserControl.btCentury);
                                 myWindow.StyleUserControl.justFunction("Century", "1", "West");
                                 break;
 
@@ -355,8 +348,10 @@ namespace ObroMex
                         myWindow.StyleUserControl.pageStr = myMaster.PageShow(myWindow.StyleUserControl.pageStr, MyString[6], false,
                             myWindow.StyleUserControl.myPageBorder[Convert.ToInt32(GetbtNumberbyNameStyle(MyString[6]))], ref myWindow.StyleUserControl.myBorder);
 
-                        myWindow.StyleUserControl.IranianGrid.Visibility = Visibility.Visible;
-                        myWindow.StyleUserControl.westGrid.Visibility = Visibility.Hidden;
+                        // Slots 0 to 5 are the Western styles, so their row is the one shown.
+                        bool isWest = Convert.ToInt32(GetbtNumberbyNameStyle(MyString[6])) < 6;
+                        myWindow.StyleUserControl.IranianGrid.Visibility = isWest ? Visibility.Hidden : Visibility.Visible;
+                        myWindow.StyleUserControl.westGrid.Visibility = isWest ? Visibility.Visible : Visibility.Hidden;
                         myWindow.StyleUserControl.Visibility = Visibility.Visible;
                         myWindow.InstrumetsUserControl.Visibility = Visibility.Hidden;
                         myWindow.ToolsUseControl.Visibility = Visibility.Hidden;

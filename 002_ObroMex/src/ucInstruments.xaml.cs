@@ -1189,14 +1189,17 @@ namespace ObroMex
         }
 
         /// <summary>
-        /// A click anywhere on the control closes the Others list and restores the instrument shown
-        /// before the list was opened.
+        /// A click anywhere on the control closes the Others list and, while the list is open,
+        /// restores the instrument shown before it was opened, as the page tabs do.
         /// </summary>
         private void UserControl_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             myListBox.Visibility = Visibility.Collapsed;
-            PlayStoryboard("Unselected", myBtBorder[12], "Border");
-            strTemp = lastBtClick;
+            if (strTemp == "Others")
+            {
+                PlayStoryboard("Unselected", myBtBorder[12], "Border");
+                strTemp = lastBtClick;
+            }
             otherBtClick = false;
         }
 

@@ -453,6 +453,8 @@ namespace ObroMex
             stMedia.Children.Clear();
             stText.Children.Clear();
 
+            if (myStyle != null)
+                myStyle.CloseMediaWindow();
             myStyle = new InstrumentsClass(myWindow);
             myStyle.GetForDynamicSet(styleName, "Page", pageNumber, stMedia, stText, this, "Style", "Data2.xml");
             btClick = btName;

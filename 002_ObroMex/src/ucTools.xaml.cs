@@ -34,6 +34,7 @@ namespace ObroMex
         double red;
         double green;
         double blue;
+        bool farsi;
 
         
 
@@ -179,7 +180,7 @@ namespace ObroMex
 
             if (btClick != "tools")
             {
-                PressedAndUnpressed(0, btSettings);
+                PressedAndUnpressed(0, btTools);
             }
 
             btClick = "tools";
@@ -353,7 +354,8 @@ namespace ObroMex
             BlueSlider.Value = blue;
             cmbFontSize.SelectedIndex = size;
             cmbFontName.SelectedIndex = font;
-            rdFarsi.IsChecked = true;
+            rdFarsi.IsChecked = farsi;
+            rdEnglish.IsChecked = !farsi;
         }
 
         /// <summary>
@@ -367,6 +369,7 @@ namespace ObroMex
             red = redSlider.Value;
             blue = BlueSlider.Value;
             green = GreenSlider.Value;
+            farsi = rdFarsi.IsChecked == true;
 
         }
 

@@ -7,10 +7,9 @@ namespace ObroMex
     public partial class ucWindowsStates : UserControl
     {
         /// <summary>
-        /// Replaced by the constructor argument, so the window built here is never the one
-        /// minimized or maximized.
+        /// The window given to the constructor, the one minimized, maximized and closed.
         /// </summary>
-        System.Windows.Window tempWindow = new System.Windows.Window();
+        System.Windows.Window tempWindow;
         public ucWindowsStates(System.Windows.Window myWindow)
         {
             InitializeComponent();

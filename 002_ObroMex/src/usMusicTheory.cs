@@ -12,7 +12,6 @@ namespace ObroMex
 {
     public partial class usMusicTheory : UserControl
     {
-        int borderCount;
         int borderCounter = 0;
         int maxButton = 0;
         /// <summary>
@@ -54,12 +53,13 @@ namespace ObroMex
         /// <summary>
         /// Collects the eight category borders in the order their Loaded events arrive. The click
         /// and hover handlers use indices 0 to 7 in the order the buttons appear in the XAML. The
-        /// two agree only while the borders load in that same order and each loads once, because
-        /// borderCounter is never reset and a ninth load would overrun the array.
+        /// two agree while the borders load in that same order; the first eight loads are kept, so
+        /// a later reload of the control leaves the array as it is.
         /// </summary>
         private void border_Loaded(object sender, RoutedEventArgs e)
         {
-            myBtBorder[borderCounter++] = (Border)sender;
+            if (borderCounter < 8)
+                myBtBorder[borderCounter++] = (Border)sender;
         }
         /// <summary>
         /// Every category click follows the same order. First the bar highlight changes, and only
@@ -263,13 +263,13 @@ namespace ObroMex
             ((System.Windows.Forms.Timer)sender).Enabled = false;
         }
         /// <summary>
-        /// Only the PageTemplate border (bt1) uses this handler. borderCount starts at 0, so it
-        /// fills myBorder[0] on the first load. The other seventeen borders are placed at fixed
-        /// indices by their own numbered handlers below.
+        /// Only the PageTemplate border (bt1) uses this handler, and it fills myBorder[0] on every
+        /// load. The other seventeen borders are placed at fixed indices by their own numbered
+        /// handlers below.
         /// </summary>
         private void PageBorder_Loaded(object sender, RoutedEventArgs e)
         {
-            myBorder[borderCount++] = (Border)sender;
+            myBorder[0] = (Border)sender;
         }
         /// <summary>
         /// Refills the eighteen lesson buttons from the category node named subMenuName in
@@ -504,8 +504,9 @@ namespace ObroMex
             TheoryListBox.ScrollIntoView(bt1);
             if (pageStr != "mybt1")
                 myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[0], ref myBorder2);
-            // Relies on myStyle having been created earlier by Clicked or JustFunction. This
-            // method does not create it.
+            // myStyle is made here when no lesson has been opened yet by Clicked or JustFunction.
+            if (myStyle == null)
+                myStyle = new InstrumentsClass(myWindow);
             myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
             pageStr = "mybt1";
         }
@@ -723,6 +724,9 @@ namespace ObroMex
         /// </summary>
         public void JustFunction()
         {
+            // As in Clicked, the media window of the object being replaced is closed first.
+            if (myStyle != null)
+                myStyle.CloseMediaWindow();
             myStyle = new InstrumentsClass(myWindow);
             stMedia.Children.Clear();
             stText.Children.Clear();
@@ -737,6 +741,8 @@ namespace ObroMex
         /// </summary>
         public void JustFunction(string btName, string pageNumber, string style)
         {
+            if (myStyle != null)
+                myStyle.CloseMediaWindow();
             myStyle = new InstrumentsClass(myWindow);
             stMedia.Children.Clear();
             stText.Children.Clear();
