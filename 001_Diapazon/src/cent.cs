@@ -62,7 +62,7 @@ namespace Diapazon
         {
             double base_freq, result;
             int diff, mod, oct_chg;
-            double triet_freq, sori_freq, soko_freq;
+            double triet_freq;
             if (sori_koron == Sore_Koron.nothing)
             {
                 try

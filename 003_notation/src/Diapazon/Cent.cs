@@ -59,21 +59,20 @@ namespace Diapazon
                 double La_freq = Get_BaseLa();
                 double freq;
                 Int32 mod;
-                Int32 octave_chg;
                 double base_LA_Octave;
                 // Notes 12 apart from 69, such as 57, give mod 0 and stay on this branch, so 440 *
                 // 2^-1 = 220.
                 mod = ((note - 69) % 12);
                 if (mod >= 0)
                 {
-                    base_LA_Octave = La_freq * System.Math.Pow(2, Convert.ToInt32((note - 69) / 12));
+                    base_LA_Octave = La_freq * System.Math.Pow(2, (note - 69) / 12);
                 }
                 else
                 {
                     // C# remainder keeps the dividend's sign, so below note 69 mod is negative.
                     // Dropping one more octave and adding 12 makes it 0..11; note 60 gives 440/2 =
                     // 220, mod 3.
-                    base_LA_Octave = La_freq / System.Math.Pow(2, System.Math.Abs((Convert.ToInt32((note - 69) / 12) - 1)));
+                    base_LA_Octave = La_freq / System.Math.Pow(2, System.Math.Abs((note - 69) / 12 - 1));
                     mod = mod + 12;
                 }
                 // This is base_LA_Octave * 2^(mod/12) written with logs; note 60 gives 220 *

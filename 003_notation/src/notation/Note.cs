@@ -174,10 +174,10 @@ namespace notation
 		   if((current+1)*lenght + begin > end)
 		     {
                                     panel2.Width = panel2.Width + 700;
-                                      panel3.Width = panel3.Width + 700; ;
-                                      panel4.Width = panel4.Width + 700; ;
-                                      panel5.Width = panel5.Width + 700; ;
-                                      panel6.Width = panel6.Width + 700; ;
+                                      panel3.Width = panel3.Width + 700;
+                                      panel4.Width = panel4.Width + 700;
+                                      panel5.Width = panel5.Width + 700;
+                                      panel6.Width = panel6.Width + 700;
 		      end=end+700;
 		   }
 		   
@@ -260,9 +260,7 @@ namespace notation
 		    Insert_Cent(cent);
 		       Insert_Number(); 
 		   current=current+1;
-		   System.Drawing.Point temp_location;
-		   temp_location = default(System.Drawing.Point);
-		   temp_location = panel7.Location;
+		   Point temp_location = panel7.Location;
 		       temp_location.X = temp_location.X + lenght;
 		   panel7.Location = temp_location;
       }
@@ -688,10 +686,10 @@ namespace notation
 			    if((current+1)*lenght + begin > end)
 			    {
 				    panel2.Width = panel2.Width + 700;
-				    panel3.Width = panel3.Width + 700; ;
-				    panel4.Width = panel4.Width + 700; ;
-				    panel5.Width = panel5.Width + 700; ;
-				    panel6.Width = panel6.Width + 700; ;
+				    panel3.Width = panel3.Width + 700;
+				    panel4.Width = panel4.Width + 700;
+				    panel5.Width = panel5.Width + 700;
+				    panel6.Width = panel6.Width + 700;
 			        end=end+700;
 			    }
 		    DrawingArea pic_note = Find_Rest_Picture(duration);
@@ -711,9 +709,7 @@ namespace notation
 		    Insert_Number();
 		    current=current+1;
 		    
-		     System.Drawing.Point temp_location;
-		     temp_location = default(System.Drawing.Point);
-		     temp_location = panel7.Location;
+		     Point temp_location = panel7.Location;
 		     temp_location.X = temp_location.X + lenght;
 		     panel7.Location = temp_location;
 	       }
@@ -822,10 +818,6 @@ namespace notation
 	 /// </summary>
 	 public void Delete()
 	     {
-		     System.Drawing.Point temp1;
-		     temp1 = default(System.Drawing.Point);
-		      System.Drawing.Point temp2;
-		     temp2 = default(System.Drawing.Point);
        		    // current 1 means no slot has been filled yet.
        		    if(current==1)
 		       return;
@@ -858,13 +850,13 @@ namespace notation
 		           // one slot. Deleting the only item leaves control_no at 0, meaning nothing is
 		           // selected.
 		           control_no = control_no - 1;
-		           temp2 = panel8.Location;
+		           Point temp2 = panel8.Location;
 			           temp2.X = temp2.X - lenght;
 		           panel8.Location = temp2;
 
                     
 		       }
-		       temp1 = panel7.Location;
+		       Point temp1 = panel7.Location;
 	     
                   temp1.X = panel7.Location.X -lenght;
                    panel7.Location = temp1;
@@ -949,7 +941,7 @@ namespace notation
                 // selects that slot.
                 control_no = ((DrawingArea)sender).pos;
                 ((Form3)this.Parent).Cent_Numeric = Acent[control_no];
-                (panel8).Location = new Point(((DrawingArea)sender).Location.X, panel8.Location.Y);
+                panel8.Location = new Point(((DrawingArea)sender).Location.X, panel8.Location.Y);
                 // Control_no is the backing field of control_no, so this reads the slot just
                 // selected.
                 Reload_control(Anote_no[Control_no]);
