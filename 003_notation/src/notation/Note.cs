@@ -164,7 +164,7 @@ namespace notation
 	   /// Appends at the cursor panel7 and advances it by lenght. Nothing is added once current
 	   /// reaches ArrayLenght, the size of the slot arrays.
 	   /// </summary>
-	   public  void Insert_Note_After(int note,Note_Duration duration,Sore_Koron sore_koron_diez_bemol,Dot dot,int cent)
+	   public  void Insert_Note_After(int row,Note_Duration duration,Sore_Koron sore_koron_diez_bemol,Dot dot,int cent)
 	   {
 		   if(current < ArrayLenght)
               {
@@ -182,7 +182,7 @@ namespace notation
 		   }
 		   
 		   
-		   Point position = Find_Note_Position(note,sore_koron_diez_bemol);
+		   Point position = Find_Note_Position(row,sore_koron_diez_bemol);
 		   
 		   Initial_lines(position); 
 		   
@@ -260,9 +260,9 @@ namespace notation
 		    Insert_Cent(cent);
 		       Insert_Number(); 
 		   current=current+1;
-		   Point temp_location = panel7.Location;
-		       temp_location.X = temp_location.X + lenght;
-		   panel7.Location = temp_location;
+		   Point cursor_location = panel7.Location;
+		       cursor_location.X = cursor_location.X + lenght;
+		   panel7.Location = cursor_location;
       }
       }
 	 
@@ -271,18 +271,18 @@ namespace notation
 	  /// pixel row from note_position rather than a note number. The ledger-line tests in
 	  /// Initial_lines only match such rows.
 	  /// </summary>
-	  public Point Find_Note_Position(int note,Sore_Koron diez_bemol)
+	  public Point Find_Note_Position(int row,Sore_Koron diez_bemol)
 	    {
-		Point temp = new Point();
-		temp.X = panel7.Location.X;
-		temp.Y=note;
-		return temp;
+		Point position = new Point();
+		position.X = panel7.Location.X;
+		position.Y=row;
+		return position;
 	   }
 	
 
          
 
-	    public void Initial_lines(Point temp)
+	    public void Initial_lines(Point position)
 	    {
 		    Panel Aline3 = new Panel();
 		    Panel Cline4 = new Panel();
@@ -301,13 +301,13 @@ namespace notation
 		    // Each ledger line sits at a note row + 7, so lines fall 14 px apart like the staff.
 		    // Aline3 at 47 + 7 = 54 is one step above the top staff line at 68, and Cline2 at 131
 		    // + 7 = 138 is one step below the bottom line at 124.
-		    Aline3.Location = new Point(temp.X-5,note_position[81]+7);
-		    Aline1.Location = new Point(temp.X-5,note_position[57]+7);
-		    Cline2.Location = new Point(temp.X-5,note_position[60]+7);
-		    Cline4.Location = new Point(temp.X-5,note_position[84]+7);
-		    Dline1.Location = new Point(temp.X-5,note_position[50]+7);
-		    Eline4.Location = new Point(temp.X-5,note_position[88]+7);
-		    Fline1.Location = new Point(temp.X-5,note_position[53]+7);
+		    Aline3.Location = new Point(position.X-5,note_position[81]+7);
+		    Aline1.Location = new Point(position.X-5,note_position[57]+7);
+		    Cline2.Location = new Point(position.X-5,note_position[60]+7);
+		    Cline4.Location = new Point(position.X-5,note_position[84]+7);
+		    Dline1.Location = new Point(position.X-5,note_position[50]+7);
+		    Eline4.Location = new Point(position.X-5,note_position[88]+7);
+		    Fline1.Location = new Point(position.X-5,note_position[53]+7);
 		    Fline1.BackColor = Color.Black;
 		    Eline4.BackColor = Color.Black;
 		    Dline1.BackColor = Color.Black;
@@ -325,30 +325,30 @@ namespace notation
 
 		    // Lines accumulate outward: each test pairs a row on a ledger line with the space just
 		    // beyond it and adds every line between that row and the staff.
-		    if(temp.Y == note_position[81] || temp.Y == note_position[83])  
+		    if(position.Y == note_position[81] || position.Y == note_position[83])  
 		    ScorePanel.Controls.Add(Aline3); 
 		   
-		   if(temp.Y == note_position[84] || temp.Y == note_position[86])  {
+		   if(position.Y == note_position[84] || position.Y == note_position[86])  {
 		    ScorePanel.Controls.Add(Aline3);
 		    ScorePanel.Controls.Add(Cline4);
 		   }
-		   if(temp.Y == note_position[88]||temp.Y == note_position[89]) {
+		   if(position.Y == note_position[88]||position.Y == note_position[89]) {
 		    ScorePanel.Controls.Add(Aline3);
 		    ScorePanel.Controls.Add(Cline4);
 		    ScorePanel.Controls.Add(Eline4);
 		   }
-		   if(temp.Y == note_position[60] ||temp.Y == note_position[59] ) 
+		   if(position.Y == note_position[60] ||position.Y == note_position[59] ) 
 		    ScorePanel.Controls.Add(Cline2);
-		    if(temp.Y == note_position[57] || temp.Y == note_position[55] ){
+		    if(position.Y == note_position[57] || position.Y == note_position[55] ){
 		      ScorePanel.Controls.Add(Cline2);
 		      ScorePanel.Controls.Add(Aline1);
 		    }
-		   if(temp.Y == note_position[53] || temp.Y == note_position[52]){
+		   if(position.Y == note_position[53] || position.Y == note_position[52]){
 		      ScorePanel.Controls.Add(Cline2);
 		      ScorePanel.Controls.Add(Aline1);
 		      ScorePanel.Controls.Add(Fline1);
 		   }
-		   if(temp.Y == note_position[48] || temp.Y == note_position[50]){
+		   if(position.Y == note_position[48] || position.Y == note_position[50]){
 		      ScorePanel.Controls.Add(Cline2);
 		      ScorePanel.Controls.Add(Aline1);
 		      ScorePanel.Controls.Add(Fline1);
@@ -359,7 +359,7 @@ namespace notation
 	    /// Same as Initial_lines but names the lines after control_no, so RemoveLine finds them
 	    /// when a selected slot is redrawn.
 	    /// </summary>
-	    public void Initial_lines2(Point temp)
+	    public void Initial_lines2(Point position)
 	    {
 		    Panel Aline3 = new Panel();
 		    Panel Cline4 = new Panel();
@@ -375,13 +375,13 @@ namespace notation
 		    Aline1.Size = new Size(30,1);
 		    Fline1.Size = new Size(30,1);
 		    Dline1.Size = new Size(30,1);
-		    Aline3.Location = new Point(temp.X-5,note_position[81]+7);
-		    Aline1.Location = new Point(temp.X-5,note_position[57]+7);
-		    Cline2.Location = new Point(temp.X-5,note_position[60]+7);
-		    Cline4.Location = new Point(temp.X-5,note_position[84]+7);
-		    Dline1.Location = new Point(temp.X-5,note_position[50]+7);
-		    Eline4.Location = new Point(temp.X-5,note_position[88]+7);
-		    Fline1.Location = new Point(temp.X-5,note_position[53]+7);
+		    Aline3.Location = new Point(position.X-5,note_position[81]+7);
+		    Aline1.Location = new Point(position.X-5,note_position[57]+7);
+		    Cline2.Location = new Point(position.X-5,note_position[60]+7);
+		    Cline4.Location = new Point(position.X-5,note_position[84]+7);
+		    Dline1.Location = new Point(position.X-5,note_position[50]+7);
+		    Eline4.Location = new Point(position.X-5,note_position[88]+7);
+		    Fline1.Location = new Point(position.X-5,note_position[53]+7);
 		    Fline1.BackColor = Color.Black;
 		    Eline4.BackColor = Color.Black;
 		    Dline1.BackColor = Color.Black;
@@ -397,30 +397,30 @@ namespace notation
 		    Eline4.Name = "E4"+control_no.ToString();
 		    Fline1.Name = "F1"+control_no.ToString();
 
-		    if(temp.Y == note_position[81] || temp.Y == note_position[83])  
+		    if(position.Y == note_position[81] || position.Y == note_position[83])  
 		    ScorePanel.Controls.Add(Aline3); 
 		   
-		   if(temp.Y == note_position[84] || temp.Y == note_position[86])  {
+		   if(position.Y == note_position[84] || position.Y == note_position[86])  {
 		    ScorePanel.Controls.Add(Aline3);
 		    ScorePanel.Controls.Add(Cline4);
 		   }
-		   if(temp.Y == note_position[88]||temp.Y == note_position[89]) {
+		   if(position.Y == note_position[88]||position.Y == note_position[89]) {
 		    ScorePanel.Controls.Add(Aline3);
 		    ScorePanel.Controls.Add(Cline4);
 		    ScorePanel.Controls.Add(Eline4);
 		   }
-		   if(temp.Y == note_position[60] ||temp.Y == note_position[59] ) 
+		   if(position.Y == note_position[60] ||position.Y == note_position[59] ) 
 		    ScorePanel.Controls.Add(Cline2);
-		    if(temp.Y == note_position[57] || temp.Y == note_position[55] ){
+		    if(position.Y == note_position[57] || position.Y == note_position[55] ){
 		      ScorePanel.Controls.Add(Cline2);
 		      ScorePanel.Controls.Add(Aline1);
 		    }
-		   if(temp.Y == note_position[53] || temp.Y == note_position[52]){
+		   if(position.Y == note_position[53] || position.Y == note_position[52]){
 		      ScorePanel.Controls.Add(Cline2);
 		      ScorePanel.Controls.Add(Aline1);
 		      ScorePanel.Controls.Add(Fline1);
 		   }
-		   if(temp.Y == note_position[48] || temp.Y == note_position[50]){
+		   if(position.Y == note_position[48] || position.Y == note_position[50]){
 		      ScorePanel.Controls.Add(Cline2);
 		      ScorePanel.Controls.Add(Aline1);
 		      ScorePanel.Controls.Add(Fline1);
@@ -432,7 +432,7 @@ namespace notation
 	    /// is_down; rows at or above it take the _up ones. Whole notes have no stem and clear it. Any
 	    /// duration not listed returns an empty DrawingArea.
 	    /// </summary>
-	    public DrawingArea Find_Note_Picture(Note_Duration duration,int temp)
+	    public DrawingArea Find_Note_Picture(Note_Duration duration,int row)
 	    {
 		    DrawingArea pic_note = new DrawingArea();
 		    if(duration == Note_Duration.whole)
@@ -440,7 +440,7 @@ namespace notation
 		    pic_note=new DrawingArea(notation.Properties.Resources.WholeNote); 
 		    is_down=false;
 		   }
-		  else if(temp>height_limit)
+		  else if(row>height_limit)
 		   {
 		     if(duration == Note_Duration.half)
 		     {
@@ -512,7 +512,7 @@ namespace notation
 	    /// Redraws the selected slot with a new pitch, accidental and dot. control_no 0 means no
 	    /// selection and returns at once.
 	    /// </summary>
-	    public void Insert(int note,Note_Duration duration,Sore_Koron sore,Dot dot)
+	    public void Insert(int row,Note_Duration duration,Sore_Koron sore,Dot dot)
 	   {
 		   if(control_no == 0)
             return;
@@ -522,7 +522,7 @@ namespace notation
 		   RemoveLine();
 		   RemoveDot();
 		    // X is read from the control being replaced, before it is disposed further down.
-		    Point position = new Point(ScorePanel.Controls[control_name[control_no]].Location.X,note);
+		    Point position = new Point(ScorePanel.Controls[control_name[control_no]].Location.X,row);
 		   Initial_lines2(position); 
 		   
 		   //sore-korion eklemek
@@ -709,9 +709,9 @@ namespace notation
 		    Insert_Number();
 		    current=current+1;
 		    
-		     Point temp_location = panel7.Location;
-		     temp_location.X = temp_location.X + lenght;
-		     panel7.Location = temp_location;
+		     Point cursor_location = panel7.Location;
+		     cursor_location.X = cursor_location.X + lenght;
+		     panel7.Location = cursor_location;
 	       }
 	     }
 	     public void Replace_Rest(Note_Duration duration)
@@ -821,7 +821,7 @@ namespace notation
        		    // current 1 means no slot has been filled yet.
        		    if(current==1)
 		       return;
-		       int temp = control_no;
+		       int saved_control_no = control_no;
 		       control_no = current -1;
 		       RemoveDot();
 		       RemoveLine();
@@ -842,7 +842,7 @@ namespace notation
 		           cent_name[control_no]="";
 		       }
 
-		       control_no = temp;
+		       control_no = saved_control_no;
                //son insert edilen note mu silinmek istenen
 		       if(control_no == current -1)
 		       {
@@ -850,16 +850,16 @@ namespace notation
 		           // one slot. Deleting the only item leaves control_no at 0, meaning nothing is
 		           // selected.
 		           control_no = control_no - 1;
-		           Point temp2 = panel8.Location;
-			           temp2.X = temp2.X - lenght;
-		           panel8.Location = temp2;
+		           Point marker_location = panel8.Location;
+			           marker_location.X = marker_location.X - lenght;
+		           panel8.Location = marker_location;
 
                     
 		       }
-		       Point temp1 = panel7.Location;
+		       Point cursor_location = panel7.Location;
 	     
-                  temp1.X = panel7.Location.X -lenght;
-                   panel7.Location = temp1;
+                  cursor_location.X = panel7.Location.X -lenght;
+                   panel7.Location = cursor_location;
 
                   
                    current = current - 1;
