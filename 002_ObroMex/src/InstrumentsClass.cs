@@ -235,8 +235,7 @@ namespace ObroMex
                                 imgEnlarge.SetValue(Panel.ZIndexProperty, 1);
                                 myImage.HorizontalAlignment = HorizontalAlignment.Right;
 
-                                string imgSrc = "";
-                                imgSrc = MasterClass.GetRealPath(x[i].Attributes["src"].Value);
+                                string imgSrc = MasterClass.GetRealPath(x[i].Attributes["src"].Value);
                                 if (imgSrc == "Error")
                                 {
                                     this.FileNotFound();
@@ -404,8 +403,7 @@ namespace ObroMex
                                     myBorder.SetValue(Panel.ZIndexProperty, 1);
                                     border2.Child = gr;
                                     Image myImage = new Image();
-                                    string btnImgSrc = "";
-                                    btnImgSrc = MasterClass.GetRealPath(x[i].Attributes["imageSrc"].Value);
+                                    string btnImgSrc = MasterClass.GetRealPath(x[i].Attributes["imageSrc"].Value);
                                     // A missing preview picture stops the whole page, unlike the
                                     // audio path, which defers the check to the click.
                                     if (btnImgSrc == "Error")
@@ -523,7 +521,7 @@ namespace ObroMex
             try
             {
                 d.Load(XmlName);
-                XmlNodeList x = GetNode((XmlNode)d.DocumentElement, instrumentName, nodeName, pageNumber);
+                XmlNodeList x = GetNode(d.DocumentElement, instrumentName, nodeName, pageNumber);
                 for (int i = 0; i < x.Count; i++)
                 {
                     UserClass uClass = new UserClass();
@@ -556,8 +554,7 @@ namespace ObroMex
                         BitmapImage myBitmap = new BitmapImage();
                         myImage.HorizontalAlignment = HorizontalAlignment.Right;
 
-                        string imgSrc = "";
-                        imgSrc = MasterClass.GetRealPath(x[i].Attributes["src"].Value);
+                        string imgSrc = MasterClass.GetRealPath(x[i].Attributes["src"].Value);
                         if (imgSrc == "Error")
                         {
                             this.FileNotFound();
@@ -670,7 +667,7 @@ namespace ObroMex
                 // The catalogue name is a relative path, so it is resolved against the process's
                 // current directory.
                 d.Load("Data2.xml");
-                return GetPagesName((System.Xml.XmlNode)d.DocumentElement, InstrumentName);
+                return GetPagesName(d.DocumentElement, InstrumentName);
 
             }
             catch (Exception exp)

@@ -176,7 +176,7 @@ namespace ObroMex
 
             }
             lastBorder = currentBorder;
-            return firstPageName; ;
+            return firstPageName;
         }
 
         /// <summary>
@@ -899,7 +899,7 @@ namespace ObroMex
                         // catch then makes this whole subtree return null.
                         if (xNode.Name == nodeName && xNode.Attributes["Title"].Value == PageNumber)
                         {
-                            return xNodeReturn = xNode.ChildNodes;
+                            return xNode.ChildNodes;
                         }
                         else
                         {

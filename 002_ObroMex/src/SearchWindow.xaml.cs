@@ -46,8 +46,7 @@ namespace ObroMex
         /// </summary>
         void SearchXML(XmlNode xNode, string searchWord)
         {
-            XmlNodeList xNodelst = null;
-            XmlNodeList xNodelstgnr = null;
+            XmlNodeList xNodelst;
             // Any exception in this call, such as a missing attribute, a node that is not a
             // Paragraph or Run, or an unreadable file, is caught here and ends only this call. The
             // parent loop then carries on with the next sibling.
@@ -59,10 +58,6 @@ namespace ObroMex
                     for (int x = 0; x < xNodelst.Count; ++x)
                     {
                         SearchXML(xNode.ChildNodes[x], searchWord);
-                        if (xNodelstgnr != null)
-                        {
-                            break;
-                        }
                     }
 
                 }
@@ -94,7 +89,6 @@ namespace ObroMex
                         case "Text":
 
 
-                            FlowDocumentScrollViewer myFlowDocument = new FlowDocumentScrollViewer();
                             FlowDocumentScrollViewer tempMyFlowDocument = new FlowDocumentScrollViewer();
 
                             // The src value is resolved through MasterClass.GetRealPath, and the
@@ -103,10 +97,8 @@ namespace ObroMex
                             string path = MasterClass.GetRealPath(xNode.Attributes["src"].Value);
                             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                                 tempMyFlowDocument.Document = XamlReader.Load(fs) as FlowDocument;
-                            Block myPage = tempMyFlowDocument.Document.Blocks.FirstBlock;
                             FlowDocument alldoc = new FlowDocument();
 
-                            myFlowDocument = tempMyFlowDocument;
                             // Only documents with more than one block are examined. A single-block
                             // page never produces a text result.
                             if (tempMyFlowDocument.Document.Blocks.Count > 1)
@@ -124,8 +116,8 @@ namespace ObroMex
                                 }
                                 else
                                 {
-                                    if (myFlowDocument.Document.Blocks.FirstBlock != null)
-                                        alldoc.Blocks.Add(myFlowDocument.Document.Blocks.FirstBlock);
+                                    if (tempMyFlowDocument.Document.Blocks.FirstBlock != null)
+                                        alldoc.Blocks.Add(tempMyFlowDocument.Document.Blocks.FirstBlock);
                                     // Each step tests the current first block's first inline and
                                     // then its last inline. A hit on either records the file and
                                     // leaves the loop; otherwise only that tested block moves out to
@@ -135,10 +127,6 @@ namespace ObroMex
 
                                         if (((Run)((Paragraph)tempMyFlowDocument.Document.Blocks.FirstBlock).Inlines.FirstInline).Text.Contains(searchWord))
                                         {
-                                            string inlinetxt = ((Run)((Paragraph)tempMyFlowDocument.Document.Blocks.FirstBlock).Inlines.FirstInline).Text;
-                                            string txt = "";
-                                            Paragraph ppp = new Paragraph();
-
                                             buttonText[textCounter++, 0] = path;
                                             break;
                                         }
@@ -147,19 +135,13 @@ namespace ObroMex
                                             if (tempMyFlowDocument.Document.Blocks.FirstBlock != null)
                                                 if (((Run)((Paragraph)tempMyFlowDocument.Document.Blocks.FirstBlock).Inlines.LastInline).Text.Contains(searchWord))
                                                 {
-                                                    string inlinetxt = ((Run)((Paragraph)tempMyFlowDocument.Document.Blocks.FirstBlock).Inlines.LastInline).Text;
-                                                    string txt = "";
-                                                    string[] sep = { "music" };
-                                                    string[] temparr = inlinetxt.Split(sep, StringSplitOptions.None);
-                                                    Paragraph ppp = new Paragraph();
                                                     buttonText[textCounter++, 0] = path;
                                                     break;
 
                                                 }
                                         }
-                                        if (myFlowDocument.Document.Blocks.FirstBlock != null)
-                                            alldoc.Blocks.Add(myFlowDocument.Document.Blocks.FirstBlock);//va badaaz add konim
-                                        myPage = myPage.NextBlock;
+                                        if (tempMyFlowDocument.Document.Blocks.FirstBlock != null)
+                                            alldoc.Blocks.Add(tempMyFlowDocument.Document.Blocks.FirstBlock);//va badaaz add konim
                                     }
                                 }
                             }

@@ -61,7 +61,7 @@ namespace ObroMex
                 // empty is returned unchanged.
                 if (fontName != "Tahoma")
                 {
-                    return fontName = fontName.Insert(0, "B ");
+                    return fontName.Insert(0, "B ");
                 }
                 else
                 {
@@ -110,7 +110,7 @@ namespace ObroMex
         /// </summary>
         public string GetNode(string tagName)
         {
-            return GetNode((XmlNode)myXmlDocument.DocumentElement, tagName);
+            return GetNode(myXmlDocument.DocumentElement, tagName);
         }
 
         //adjust the font size by the saved size setting

@@ -23,7 +23,7 @@ namespace ObroMex
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             myMaster = new MasterClass(myWindow);
-            if (((Visibility)((UserControl)sender).Visibility) == Visibility.Visible && !((Window1)myWindow).isClosing)
+            if (((UserControl)sender).Visibility == Visibility.Visible && !((Window1)myWindow).isClosing)
             {
                 ImageListBox.Items.Clear();
                 VideoListBox.Children.Clear();

@@ -301,7 +301,7 @@ namespace ObroMex
                         // GetForDynamicSet to find the page. A child missing either attribute
                         // throws, the catch stops the loop, and the remaining slots keep their
                         // previous content and visibility.
-                        myBtArrary[i].Content = (object)myXMLnl[i].Attributes["FaTitle"].Value;
+                        myBtArrary[i].Content = myXMLnl[i].Attributes["FaTitle"].Value;
                         myBtArrary[i].Title = myXMLnl[i].Attributes["Title"].Value;
                         myBtArrary[i].Visibility = Visibility.Visible;
                     }
