@@ -773,7 +773,7 @@ namespace ObroMex
                 this.myMedia.Close();
             }
             // Set when an audio entry has no file path, so the player built for it is never shown.
-            Boolean flag = false;
+            Boolean isFileMissing = false;
             try
             {
                 string filePath = "";
@@ -807,17 +807,17 @@ namespace ObroMex
                 {
                     myMedia = new PlayerWindow(this.myWindow1);
                     myMedia.lbTitle.Content = ((NewButton)sender).Content;
-                    string x = ((NewButton)sender).ImagePath;
-                    if (x == "Error")
+                    string imagePath = ((NewButton)sender).ImagePath;
+                    if (imagePath == "Error")
                     {
                         this.FileNotFound();
                         return;
 
                     }
-                    myMaster.Logger(x);
+                    myMaster.Logger(imagePath);
                     System.Threading.Thread.Sleep(300);
                     ((Window1)this.myWindow1).myMedia = this.myMedia;
-                    myMedia.ImageDisplay.Source = myMaster.GetImageSource(x);
+                    myMedia.ImageDisplay.Source = myMaster.GetImageSource(imagePath);
                     filePath = ((NewButton)sender).FilePath;
 
                     if (filePath == "Error")
@@ -844,11 +844,11 @@ namespace ObroMex
                     {
                         this.myError = new ErrorWindow(this.myWindow1);
                         myError.Show("خطا 103 : فایل مورد نظر پیدا نشد");
-                        flag = true;
+                        isFileMissing = true;
 
                     }
                 }
-                if (!flag)
+                if (!isFileMissing)
                 {
                     myMedia.Show();
                     myMedia.Activate();

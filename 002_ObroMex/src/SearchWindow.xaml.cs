@@ -89,25 +89,25 @@ namespace ObroMex
                         case "Text":
 
 
-                            FlowDocumentScrollViewer tempMyFlowDocument = new FlowDocumentScrollViewer();
+                            FlowDocumentScrollViewer flowDocument = new FlowDocumentScrollViewer();
 
                             // The src value is resolved through MasterClass.GetRealPath, and the
                             // resolved path is what goes into the result row and later becomes the
                             // button text.
                             string path = MasterClass.GetRealPath(xNode.Attributes["src"].Value);
                             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
-                                tempMyFlowDocument.Document = XamlReader.Load(fs) as FlowDocument;
+                                flowDocument.Document = XamlReader.Load(fs) as FlowDocument;
                             FlowDocument alldoc = new FlowDocument();
 
                             // Only documents with more than one block are examined. A single-block
                             // page never produces a text result.
-                            if (tempMyFlowDocument.Document.Blocks.Count > 1)
+                            if (flowDocument.Document.Blocks.Count > 1)
                             {
 
                                 // Assumes the first block is a Paragraph whose first inline is a
                                 // Run. Any other shape throws an InvalidCastException, and the
                                 // document is skipped.
-                                if (((Run)((Paragraph)tempMyFlowDocument.Document.Blocks.FirstBlock).Inlines.FirstInline).Text.Contains(searchWord))
+                                if (((Run)((Paragraph)flowDocument.Document.Blocks.FirstBlock).Inlines.FirstInline).Text.Contains(searchWord))
                                 {
 
                                     // A file is recorded at most once, because every branch that
@@ -116,32 +116,32 @@ namespace ObroMex
                                 }
                                 else
                                 {
-                                    if (tempMyFlowDocument.Document.Blocks.FirstBlock != null)
-                                        alldoc.Blocks.Add(tempMyFlowDocument.Document.Blocks.FirstBlock);
+                                    if (flowDocument.Document.Blocks.FirstBlock != null)
+                                        alldoc.Blocks.Add(flowDocument.Document.Blocks.FirstBlock);
                                     // Each step tests the current first block's first inline and
                                     // then its last inline. A hit on either records the file and
                                     // leaves the loop; otherwise only that tested block moves out to
                                     // alldoc, and the next block becomes the first.
-                                    while (tempMyFlowDocument.Document.Blocks.Count > 0)
+                                    while (flowDocument.Document.Blocks.Count > 0)
                                     {
 
-                                        if (((Run)((Paragraph)tempMyFlowDocument.Document.Blocks.FirstBlock).Inlines.FirstInline).Text.Contains(searchWord))
+                                        if (((Run)((Paragraph)flowDocument.Document.Blocks.FirstBlock).Inlines.FirstInline).Text.Contains(searchWord))
                                         {
                                             buttonText[textCounter++, 0] = path;
                                             break;
                                         }
                                         else
                                         {
-                                            if (tempMyFlowDocument.Document.Blocks.FirstBlock != null)
-                                                if (((Run)((Paragraph)tempMyFlowDocument.Document.Blocks.FirstBlock).Inlines.LastInline).Text.Contains(searchWord))
+                                            if (flowDocument.Document.Blocks.FirstBlock != null)
+                                                if (((Run)((Paragraph)flowDocument.Document.Blocks.FirstBlock).Inlines.LastInline).Text.Contains(searchWord))
                                                 {
                                                     buttonText[textCounter++, 0] = path;
                                                     break;
 
                                                 }
                                         }
-                                        if (tempMyFlowDocument.Document.Blocks.FirstBlock != null)
-                                            alldoc.Blocks.Add(tempMyFlowDocument.Document.Blocks.FirstBlock);//va badaaz add konim
+                                        if (flowDocument.Document.Blocks.FirstBlock != null)
+                                            alldoc.Blocks.Add(flowDocument.Document.Blocks.FirstBlock);//va badaaz add konim
                                     }
                                 }
                             }
@@ -169,62 +169,62 @@ namespace ObroMex
         {
             if (((NewButton)sender).FileType == "Text")
             {
-                char[] MyChar = { '\\' };
-                string[] MyString = ((NewButton)sender).Content.ToString().Split(MyChar);
+                char[] separator = { '\\' };
+                string[] pathParts = ((NewButton)sender).Content.ToString().Split(separator);
                 // A section name that matches no case leaves the main window unchanged.
-                switch (MyString[5])
+                switch (pathParts[5])
                 {
                     case "Instruments":
 
                         myWindow.textSelect();
                         myWindow.btClick = "Instruments";
-                        switch (MyString[6])
+                        switch (pathParts[6])
                         {
                             case "Santoor":
                                 // Every instrument case passes index 0 and btInstruments to the
                                 // main window. Only the index and the button passed to
                                 // InstrumetsUserControl differ, from 0 for Santoor to 10 for Harp.
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(0, myWindow.InstrumetsUserControl.btSantoor);
                                 break;
                             case "Tar":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(1, myWindow.InstrumetsUserControl.btTaar);
                                 break;
                             case "Setar":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(2, myWindow.InstrumetsUserControl.btSettar);
                                 break;
                             case "Tonbak":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(3, myWindow.InstrumetsUserControl.btTonbak);
                                 break;
                             case "Kamanche":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(4, myWindow.InstrumetsUserControl.btKamanche);
                                 break;
                             case "Ney":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(5, myWindow.InstrumetsUserControl.btNey);
                                 break;
                             case "Ud":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(6, myWindow.InstrumetsUserControl.btUd);
                                 break;
                             case "Qanun":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(7, myWindow.InstrumetsUserControl.btGhanoon);
                                 break;
                             case "Qichak":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(8, myWindow.InstrumetsUserControl.btGheichak);
                                 break;
                             case "Robab":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(9, myWindow.InstrumetsUserControl.btRobab);
                                 break;
                             case "Harp":
-                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, MyString[6], GetPageNumber(MyString[8]));
+                                myWindow.PressedAndUnpressed(0, myWindow.btInstruments, pathParts[6], GetPageNumber(pathParts[8]));
                                 myWindow.InstrumetsUserControl.PressedAndUnpressed(10, myWindow.InstrumetsUserControl.btChang);
                                 break;
 
@@ -233,8 +233,8 @@ namespace ObroMex
                         // The digit in the file name picks the page name, and the name picks the
                         // border slot. For example, "x4-1" gives "4", then "Relation", then slot
                         // 1. A digit outside 1 to 5 gives "", then -1, and the indexer throws.
-                        myWindow.InstrumetsUserControl.pageStr = myMaster.PageShow(myWindow.InstrumetsUserControl.pageStr, GetPageName(MyString[8]), false,
-                             myWindow.InstrumetsUserControl.myPageBorder[GetPageNumberByName(GetPageName(MyString[8]))], ref myWindow.InstrumetsUserControl.myBorder);
+                        myWindow.InstrumetsUserControl.pageStr = myMaster.PageShow(myWindow.InstrumetsUserControl.pageStr, GetPageName(pathParts[8]), false,
+                             myWindow.InstrumetsUserControl.myPageBorder[GetPageNumberByName(GetPageName(pathParts[8]))], ref myWindow.InstrumetsUserControl.myBorder);
                         myWindow.InstrumetsUserControl.Visibility = Visibility.Visible;
                         myWindow.InstrumetsUserControl.justFunction();
                         myWindow.ToolsUseControl.Visibility = Visibility.Hidden;
@@ -249,8 +249,8 @@ namespace ObroMex
                     case "Style":
                         myWindow.textSelect();
                         myWindow.btClick = "MusicStyle";
-                        string MyString1 = MyString[6];
-                        switch (MyString1)
+                        string styleName = pathParts[6];
+                        switch (styleName)
                         {
                             case "Qajar":
 
@@ -327,11 +327,11 @@ namespace ObroMex
                         // The style name picks the border slot through GetbtNumberbyNameStyle. An
                         // unknown name returns "", and Convert.ToInt32 then throws a
                         // FormatException.
-                        myWindow.StyleUserControl.pageStr = myMaster.PageShow(myWindow.StyleUserControl.pageStr, MyString[6], false,
-                            myWindow.StyleUserControl.myPageBorder[Convert.ToInt32(GetbtNumberbyNameStyle(MyString[6]))], ref myWindow.StyleUserControl.myBorder);
+                        myWindow.StyleUserControl.pageStr = myMaster.PageShow(myWindow.StyleUserControl.pageStr, pathParts[6], false,
+                            myWindow.StyleUserControl.myPageBorder[Convert.ToInt32(GetbtNumberbyNameStyle(pathParts[6]))], ref myWindow.StyleUserControl.myBorder);
 
                         // Slots 0 to 5 are the Western styles, so their row is the one shown.
-                        bool isWest = Convert.ToInt32(GetbtNumberbyNameStyle(MyString[6])) < 6;
+                        bool isWest = Convert.ToInt32(GetbtNumberbyNameStyle(pathParts[6])) < 6;
                         myWindow.StyleUserControl.IranianGrid.Visibility = isWest ? Visibility.Hidden : Visibility.Visible;
                         myWindow.StyleUserControl.westGrid.Visibility = isWest ? Visibility.Visible : Visibility.Hidden;
                         myWindow.StyleUserControl.Visibility = Visibility.Visible;
@@ -350,98 +350,98 @@ namespace ObroMex
                         myWindow.btClick = "MusicTheory";
                         // This stays "" when segment 6 matches no case, and GetSubMenu and
                         // JustFunction below then receive the empty name.
-                        string MyString2 = "";
-                        switch (MyString[6])
+                        string subMenuName = "";
+                        switch (pathParts[6])
                         {
                             case "Primary Conceptions":
 
-                                MyString2 = "PrimaryConceptions";
+                                subMenuName = "PrimaryConceptions";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(0, myWindow.MusicTheoryUserControl.btConsept);
                                 // Page number n opens page "mybt"+n with border slot n-1. For
                                 // example, "3" gives "mybt3" and slot 2, and "14" gives "mybt14"
                                 // and slot 13.
-                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
-                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(MyString[8])) - 1], ref myWindow.MusicTheoryUserControl.myBorder2);
+                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(pathParts[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
+                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(pathParts[8])) - 1], ref myWindow.MusicTheoryUserControl.lastBorder);
                                 break;
 
                             case "Music Edit":
 
-                                MyString2 = "MusicEdit";
+                                subMenuName = "MusicEdit";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(1, myWindow.MusicTheoryUserControl.btMusicEdit);
-                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
-                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(MyString[8])) - 1], ref myWindow.MusicTheoryUserControl.myBorder2);
+                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(pathParts[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
+                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(pathParts[8])) - 1], ref myWindow.MusicTheoryUserControl.lastBorder);
 
                                 break;
 
                             case "Distance":
 
-                                MyString2 = "Distance";
+                                subMenuName = "Distance";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(2, myWindow.MusicTheoryUserControl.btSpace);
-                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
-                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(MyString[8])) - 1], ref myWindow.MusicTheoryUserControl.myBorder2);
+                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(pathParts[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
+                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(pathParts[8])) - 1], ref myWindow.MusicTheoryUserControl.lastBorder);
 
                                 break;
 
                             case "Rythem":
 
-                                MyString2 = "Rythem";
+                                subMenuName = "Rythem";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(3, myWindow.MusicTheoryUserControl.btRythem);
-                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
-                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(MyString[8])) - 1], ref myWindow.MusicTheoryUserControl.myBorder2);
+                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(pathParts[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
+                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(pathParts[8])) - 1], ref myWindow.MusicTheoryUserControl.lastBorder);
 
                                 break;
 
                             case "Modes":
 
-                                MyString2 = "Modes";
+                                subMenuName = "Modes";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(4, myWindow.MusicTheoryUserControl.btStates);
-                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
-                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(MyString[8])) - 1], ref myWindow.MusicTheoryUserControl.myBorder2);
+                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(pathParts[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
+                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(pathParts[8])) - 1], ref myWindow.MusicTheoryUserControl.lastBorder);
 
                                 break;
 
                             case "Auxiliary Signs":
 
-                                MyString2 = "AuxiliarySigns";
+                                subMenuName = "AuxiliarySigns";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(5, myWindow.MusicTheoryUserControl.btAuxSigns);
-                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
-                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(MyString[8])) - 1], ref myWindow.MusicTheoryUserControl.myBorder2);
+                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(pathParts[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
+                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(pathParts[8])) - 1], ref myWindow.MusicTheoryUserControl.lastBorder);
 
                                 break;
                             case "Irainian Music Definition":
 
-                                MyString2 = "IrainianMusicDefinition";
+                                subMenuName = "IrainianMusicDefinition";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(6, myWindow.MusicTheoryUserControl.btIranianStyle);
-                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
-                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(MyString[8])) - 1], ref myWindow.MusicTheoryUserControl.myBorder2);
+                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(pathParts[8]), myWindow.MusicTheoryUserControl.firstButtonClick,
+                                    myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(pathParts[8])) - 1], ref myWindow.MusicTheoryUserControl.lastBorder);
 
                                 break;
                             case "Additional Definition":
 
-                                MyString2 = "AdditionalDefinition";
+                                subMenuName = "AdditionalDefinition";
                                 myWindow.PressedAndUnpressed(1, myWindow.btMusicTheory);
                                 myWindow.MusicTheoryUserControl.PressedAndUnpressed(7, myWindow.MusicTheoryUserControl.btMusicDesc);
-                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(MyString[8])
-                                    , myWindow.MusicTheoryUserControl.firstButtonClick, myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(MyString[8])) - 1],
-                                    ref myWindow.MusicTheoryUserControl.myBorder2);
+                                myWindow.MusicTheoryUserControl.pageStr = myMaster.PageShow("", "mybt" + GetPageNumber(pathParts[8])
+                                    , myWindow.MusicTheoryUserControl.firstButtonClick, myWindow.MusicTheoryUserControl.myBorder[Convert.ToInt32(GetPageNumber(pathParts[8])) - 1],
+                                    ref myWindow.MusicTheoryUserControl.lastBorder);
 
                                 break;
                         }
                         // Set after the switch, so the PageShow calls above still see the value
                         // the control held before this click.
                         myWindow.MusicTheoryUserControl.firstButtonClick = true;
-                        myWindow.MusicTheoryUserControl.GetSubMenu(MyString2);
-                        myWindow.MusicTheoryUserControl.btClick = MyString2;
+                        myWindow.MusicTheoryUserControl.GetSubMenu(subMenuName);
+                        myWindow.MusicTheoryUserControl.btClick = subMenuName;
                         // The submenu name is looked up from the section title in segment 6 and
                         // the page number. A pair not listed in GetSubMenuName gives "".
-                        myWindow.MusicTheoryUserControl.JustFunction("mybt" + GetPageNumber(MyString[8]), GetSubMenuName(MyString[6], GetPageNumber(MyString[8])), MyString2);
+                        myWindow.MusicTheoryUserControl.JustFunction("mybt" + GetPageNumber(pathParts[8]), GetSubMenuName(pathParts[6], GetPageNumber(pathParts[8])), subMenuName);
                         myWindow.InstrumetsUserControl.Visibility = Visibility.Hidden;
                         myWindow.ToolsUseControl.Visibility = Visibility.Hidden;
                         myWindow.StyleUserControl.Visibility = Visibility.Hidden;

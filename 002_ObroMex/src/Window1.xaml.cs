@@ -51,7 +51,7 @@ namespace ObroMex
         private void Window_ContentRendered(object sender, System.EventArgs e)
         {
             InstrumetsUserControl.justFunction();
-            InstrumetsUserControl.strTemp = "Ud";
+            InstrumetsUserControl.instrumentName = "Ud";
             InstrumetsUserControl.JustFunction();
             InstrumetsUserControl.MeidaText();
             InstrumetsUserControl.FillStackPanel("Ud", "1");
@@ -61,7 +61,7 @@ namespace ObroMex
             MusicTheoryUserControl.btClick = "PrimaryConceptions";
             MusicTheoryUserControl.GetSubMenu("PrimaryConceptions");
             MusicTheoryUserControl.JustFunction();
-            MusicTheoryUserControl.myBorder2 = MusicTheoryUserControl.myBorder[0];
+            MusicTheoryUserControl.lastBorder = MusicTheoryUserControl.myBorder[0];
             btClick = "Instruments";
             PressedAndUnpressed(0, btInstruments);
         }
@@ -83,7 +83,7 @@ namespace ObroMex
         public void PressedAndUnpressed(int gridNumber, Button bt, string instrument, string page)
         {
             PressedAndUnpressed(gridNumber, bt);
-            InstrumetsUserControl.strTemp = instrument;
+            InstrumetsUserControl.instrumentName = instrument;
             InstrumetsUserControl.MeidaText();
             InstrumetsUserControl.FillStackPanel(instrument, page);
         }

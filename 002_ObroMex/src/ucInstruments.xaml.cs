@@ -43,7 +43,7 @@ namespace ObroMex
         /// Name of the instrument shown; it becomes "Others" while the list is open and "Sorena"
         /// after any folk instrument is picked.
         /// </summary>
-        public string strTemp = "";
+        public string instrumentName = "";
 
         InstrumentsClass myInstruments;
         private XmlNodeList strPath;
@@ -114,12 +114,12 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Santoor")
+            if (instrumentName != "Santoor")
             {
                 PressedAndUnpressed(0, btSantoor);
             }
             Clicked();
-            strTemp = "Santoor";
+            instrumentName = "Santoor";
             pageStr = myMaster.FirstPageShow(pageStr, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
@@ -132,13 +132,13 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Tar")
+            if (instrumentName != "Tar")
             {
                 PressedAndUnpressed(1, btTaar);
             }
             Clicked();
-            strTemp = "Tar";
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            instrumentName = "Tar";
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
             SetButtonsName(myInstruments.GetPagesName("Tar"));
@@ -149,14 +149,14 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Tonbak")
+            if (instrumentName != "Tonbak")
             {
                 PressedAndUnpressed(3, btTonbak);
             }
             Clicked();
-            strTemp = "Tonbak";
+            instrumentName = "Tonbak";
 
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
 
@@ -168,15 +168,15 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Ney")
+            if (instrumentName != "Ney")
             {
                 PressedAndUnpressed(5, btNey);
             }
             Clicked();
 
-            strTemp = "Ney";
+            instrumentName = "Ney";
 
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
 
@@ -188,15 +188,15 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Ud")
+            if (instrumentName != "Ud")
             {
                 PressedAndUnpressed(6, btUd);
             }
             Clicked();
 
-            strTemp = "Ud";
+            instrumentName = "Ud";
 
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
 
@@ -208,15 +208,15 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Kamanche")
+            if (instrumentName != "Kamanche")
             {
                 PressedAndUnpressed(4, btKamanche);
             }
 
             Clicked();
-            strTemp = "Kamanche";
+            instrumentName = "Kamanche";
 
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
 
@@ -228,16 +228,16 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Setar")
+            if (instrumentName != "Setar")
             {
                 PressedAndUnpressed(2, btSettar);
             }
             Clicked();
-            strTemp = "Setar";
+            instrumentName = "Setar";
 
 
 
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             myInstruments = new InstrumentsClass(myWindow);
             SetButtonsName(myInstruments.GetPagesName("Setar"));
@@ -251,14 +251,14 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Qanun")
+            if (instrumentName != "Qanun")
             {
                 PressedAndUnpressed(7, btGhanoon);
             }
             Clicked();
-            strTemp = "Qanun";
+            instrumentName = "Qanun";
 
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
 
@@ -270,15 +270,15 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Qichak")
+            if (instrumentName != "Qichak")
             {
                 PressedAndUnpressed(8, btGheichak);
             }
             Clicked();
 
-            strTemp = "Qichak";
+            instrumentName = "Qichak";
 
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
 
@@ -290,15 +290,15 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Robab")
+            if (instrumentName != "Robab")
             {
                 PressedAndUnpressed(9, btRobab);
             }
             Clicked();
 
-            strTemp = "Robab";
+            instrumentName = "Robab";
 
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
 
@@ -310,14 +310,14 @@ namespace ObroMex
         {
             MianBtClicked();
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp != "Harp")
+            if (instrumentName != "Harp")
             {
                 PressedAndUnpressed(10, btChang);
             }
-            strTemp = "Harp";
+            instrumentName = "Harp";
 
 
-            pageStr = myMaster.FirstPageShow(strTemp, "History", firstButtonClick, myPageBorder[4], ref myBorder);
+            pageStr = myMaster.FirstPageShow(instrumentName, "History", firstButtonClick, myPageBorder[4], ref myBorder);
             firstButtonClick = false;
             MeidaText();
 
@@ -373,7 +373,7 @@ namespace ObroMex
 
         private void btSantoor_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Santoor" && lastBtClick !="Santoor")
+            if (instrumentName != "Santoor" && lastBtClick !="Santoor")
             {
                 myMaster.MouseOver(0, btSantoor, 13, myBtBorder);
             }
@@ -381,7 +381,7 @@ namespace ObroMex
 
         private void btTaar_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Tar" && lastBtClick != "Tar")
+            if (instrumentName != "Tar" && lastBtClick != "Tar")
             {
                 myMaster.MouseOver(1, btTaar, 13, myBtBorder);
             }
@@ -389,7 +389,7 @@ namespace ObroMex
 
         private void btSettar_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Setar" && lastBtClick != "Setar")
+            if (instrumentName != "Setar" && lastBtClick != "Setar")
             {
                 myMaster.MouseOver(2, btSettar, 13, myBtBorder);
             }
@@ -397,7 +397,7 @@ namespace ObroMex
 
         private void btTonbak_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Tonbak" && lastBtClick != "Tonbak")
+            if (instrumentName != "Tonbak" && lastBtClick != "Tonbak")
             {
                 myMaster.MouseOver(3, btTonbak, 13, myBtBorder);
             }
@@ -405,7 +405,7 @@ namespace ObroMex
 
         private void btKamanche_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Kamanche" && lastBtClick != "Kamanche")
+            if (instrumentName != "Kamanche" && lastBtClick != "Kamanche")
             {
                 myMaster.MouseOver(4, btKamanche, 13, myBtBorder);
             }
@@ -413,7 +413,7 @@ namespace ObroMex
 
         private void btNey_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Ney" && lastBtClick != "Ney")
+            if (instrumentName != "Ney" && lastBtClick != "Ney")
             {
                 myMaster.MouseOver(5, btNey, 13, myBtBorder);
             }
@@ -421,7 +421,7 @@ namespace ObroMex
 
         private void btUd_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Ud" && lastBtClick != "Ud")
+            if (instrumentName != "Ud" && lastBtClick != "Ud")
             {
                 myMaster.MouseOver(6, btUd, 13, myBtBorder);
             }
@@ -432,7 +432,7 @@ namespace ObroMex
 
         private void btSantoor_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Santoor" && lastBtClick != "Santoor")
+            if (instrumentName != "Santoor" && lastBtClick != "Santoor")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[0], "Border");
             }
@@ -440,7 +440,7 @@ namespace ObroMex
 
         private void btTaar_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Tar" && lastBtClick != "Tar")
+            if (instrumentName != "Tar" && lastBtClick != "Tar")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[1], "Border");
             }
@@ -448,7 +448,7 @@ namespace ObroMex
 
         private void btSettar_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Setar" && lastBtClick != "Setar")
+            if (instrumentName != "Setar" && lastBtClick != "Setar")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[2], "Border");
             }
@@ -456,7 +456,7 @@ namespace ObroMex
 
         private void btTonbak_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Tonbak" && lastBtClick != "Tonbak")
+            if (instrumentName != "Tonbak" && lastBtClick != "Tonbak")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[3], "Border");
             }
@@ -464,7 +464,7 @@ namespace ObroMex
 
         private void btKamanche_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Kamanche" && lastBtClick != "Kamanche")
+            if (instrumentName != "Kamanche" && lastBtClick != "Kamanche")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[4], "Border");
             }
@@ -472,7 +472,7 @@ namespace ObroMex
 
         private void btNey_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Ney" && lastBtClick != "Ney")
+            if (instrumentName != "Ney" && lastBtClick != "Ney")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[5], "Border");
             }
@@ -480,7 +480,7 @@ namespace ObroMex
 
         private void btUd_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Ud" && lastBtClick != "Ud")
+            if (instrumentName != "Ud" && lastBtClick != "Ud")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[6], "Border");
             }
@@ -492,7 +492,7 @@ namespace ObroMex
 
         private void btGhanoon_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Qanun" && lastBtClick != "Qanun")
+            if (instrumentName != "Qanun" && lastBtClick != "Qanun")
             {
                 myMaster.MouseOver(7, btGhanoon, 12, myBtBorder);
             }
@@ -503,7 +503,7 @@ namespace ObroMex
 
         private void btGhanoon_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Qanun" && lastBtClick != "Qanun")
+            if (instrumentName != "Qanun" && lastBtClick != "Qanun")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[7], "Border");
             }
@@ -515,7 +515,7 @@ namespace ObroMex
 
         private void btGheichak_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Qichak" && lastBtClick != "Qichak")
+            if (instrumentName != "Qichak" && lastBtClick != "Qichak")
             {
                 myMaster.MouseOver(8, btGheichak, 13, myBtBorder);
             }
@@ -526,7 +526,7 @@ namespace ObroMex
         #region Mouse Leave3
         private void btGheichak_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Qichak" && lastBtClick != "Qichak")
+            if (instrumentName != "Qichak" && lastBtClick != "Qichak")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[8], "Border");
             }
@@ -537,7 +537,7 @@ namespace ObroMex
         #region Mouse Enter4
         private void btRobab_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Robab" && lastBtClick != "Robab")
+            if (instrumentName != "Robab" && lastBtClick != "Robab")
             {
                 myMaster.MouseOver(9, btRobab, 13, myBtBorder);
             }
@@ -548,7 +548,7 @@ namespace ObroMex
         #region Mouse Leave4
         private void btRobab_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Robab" && lastBtClick != "Robab")
+            if (instrumentName != "Robab" && lastBtClick != "Robab")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[9], "Border");
             }
@@ -559,7 +559,7 @@ namespace ObroMex
         #region Mouse Enter5
         private void btChang_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Harp" && lastBtClick != "Harp")
+            if (instrumentName != "Harp" && lastBtClick != "Harp")
             {
                 myMaster.MouseOver(10, btChang, 13, myBtBorder);
             }
@@ -570,7 +570,7 @@ namespace ObroMex
         #region Mouse Leave5
         private void btChang_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Harp" && lastBtClick != "Harp")
+            if (instrumentName != "Harp" && lastBtClick != "Harp")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[10], "Border");
             }
@@ -578,7 +578,7 @@ namespace ObroMex
 
         private void btOthers_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Others" && strTemp !="Sorena")
+            if (instrumentName != "Others" && instrumentName !="Sorena")
             {
                 myMaster.MouseOver(12, btOthers, 13, myBtBorder);
             }
@@ -586,7 +586,7 @@ namespace ObroMex
 
         private void btOthers_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            if (strTemp != "Others" && strTemp !="Sorena")
+            if (instrumentName != "Others" && instrumentName !="Sorena")
             {
                 PlayStoryboard("MouseLeave", myBtBorder[12], "Border");
             }
@@ -703,14 +703,14 @@ namespace ObroMex
 
 
         /// <summary>
-        /// Reads strTemp at tick time, not at click time, so if the user picks another instrument
+        /// Reads instrumentName at tick time, not at click time, so if the user picks another instrument
         /// within 200 ms the newer choice is loaded; any name not listed here, such as Sorena or
         /// Others, loads nothing.
         /// </summary>
         void myTimer_Tick(object sender, EventArgs e)
         {
             ((System.Windows.Forms.Timer)sender).Enabled = false;
-            switch (strTemp)
+            switch (instrumentName)
             {
                 case "Tar":
                     this.FillStackPanel("Tar", "1"); break;
@@ -855,13 +855,13 @@ namespace ObroMex
             myBorder = myPageBorder[0];
             // A tab click while the Others list is open brings back the instrument shown before
             // the list was opened.
-            if (strTemp == "Others")
+            if (instrumentName == "Others")
             {
-                strTemp = lastBtClick;
+                instrumentName = lastBtClick;
                 myListBox.Visibility = Visibility.Collapsed;
                 PlayStoryboard("Unselected", myBtBorder[12], "Border");
             }
-            this.FillStackPanel(strTemp, "5");
+            this.FillStackPanel(instrumentName, "5");
         }
 
         private void btInstrumentRelation_Click(object sender, RoutedEventArgs e)
@@ -882,13 +882,13 @@ namespace ObroMex
             }
             pageStr = "Relation";
             myBorder = myPageBorder[1];
-            if (strTemp == "Others")
+            if (instrumentName == "Others")
             {
-                strTemp = lastBtClick;
+                instrumentName = lastBtClick;
                 myListBox.Visibility = Visibility.Collapsed;
                 PlayStoryboard("Unselected", myBtBorder[12], "Border");
             }
-            this.FillStackPanel(strTemp, "4");
+            this.FillStackPanel(instrumentName, "4");
 
 
         }
@@ -911,13 +911,13 @@ namespace ObroMex
             }
             pageStr = "Play";
             myBorder = myPageBorder[2];
-            if (strTemp == "Others")
+            if (instrumentName == "Others")
             {
-                strTemp = lastBtClick;
+                instrumentName = lastBtClick;
                 myListBox.Visibility = Visibility.Collapsed;
                 PlayStoryboard("Unselected", myBtBorder[12], "Border");
             }
-            this.FillStackPanel(strTemp, "3");
+            this.FillStackPanel(instrumentName, "3");
         }
 
         private void btInstrumentBody_Click(object sender, RoutedEventArgs e)
@@ -938,13 +938,13 @@ namespace ObroMex
             }
             pageStr = "Body";
             myBorder = myPageBorder[3];
-            if (strTemp == "Others")
+            if (instrumentName == "Others")
             {
-                strTemp = lastBtClick;
+                instrumentName = lastBtClick;
                 myListBox.Visibility = Visibility.Collapsed;
                 PlayStoryboard("Unselected", myBtBorder[12], "Border");
             }
-            this.FillStackPanel(strTemp, "2");
+            this.FillStackPanel(instrumentName, "2");
             
         }
 
@@ -966,13 +966,13 @@ namespace ObroMex
             }
             pageStr = "History";
             myBorder = myPageBorder[4];
-            if (strTemp == "Others")
+            if (instrumentName == "Others")
             {
-                strTemp = lastBtClick;
+                instrumentName = lastBtClick;
                 myListBox.Visibility = Visibility.Collapsed;
                 PlayStoryboard("Unselected", myBtBorder[12], "Border");
             }
-            this.FillStackPanel(strTemp, "1");
+            this.FillStackPanel(instrumentName, "1");
         }
         #endregion
 
@@ -982,7 +982,7 @@ namespace ObroMex
         /// </summary>
         public void MeidaText()
         {
-            MediaUserControl.stTemp = strTemp;
+            MediaUserControl.instrumentName = instrumentName;
             MainBorder.Visibility = Visibility.Visible;
             MediaUserControl.Visibility = Visibility.Hidden;
             ((Window1)myWindow).textSelect();
@@ -1014,26 +1014,26 @@ namespace ObroMex
                 if (myListBox.Visibility == Visibility.Collapsed)
                 {
                     myListBox.Visibility = Visibility.Visible;
-                    if (strTemp != "Others" && strTemp != "Sorena")
+                    if (instrumentName != "Others" && instrumentName != "Sorena")
                     {
                         PressedAndUnpressed(12, btOthers);
                     }
                     // Keeps the instrument that was showing, so that closing the list, clicking
                     // elsewhere or picking a page tab can return to it.
-                    lastBtClick = strTemp;
-                    strTemp = "Others";
+                    lastBtClick = instrumentName;
+                    instrumentName = "Others";
                 }
                 else
                 {
                     myListBox.Visibility = Visibility.Collapsed;
-                    // When an item from the list is already showing, Others stays lit and strTemp
+                    // When an item from the list is already showing, Others stays lit and instrumentName
                     // stays as it is; otherwise the button is dimmed again and the earlier
                     // instrument returns.
                     if (!btOthersClicked)
                     {
                         PlayStoryboard("Unselected", myBtBorder[12], "Border");
                         myMaster.MouseOver(12, btOthers, 13, myBtBorder);
-                        strTemp = lastBtClick;
+                        instrumentName = lastBtClick;
                     }
                 }
 
@@ -1054,7 +1054,7 @@ namespace ObroMex
         /// </summary>
         private void btSorena_Click(object sender, RoutedEventArgs e)
         {
-            strTemp = "Sorena";
+            instrumentName = "Sorena";
             lastBtClick = "";
             MediaClose();
             btOthersClicked = true;
@@ -1195,10 +1195,10 @@ namespace ObroMex
         private void UserControl_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             myListBox.Visibility = Visibility.Collapsed;
-            if (strTemp == "Others")
+            if (instrumentName == "Others")
             {
                 PlayStoryboard("Unselected", myBtBorder[12], "Border");
-                strTemp = lastBtClick;
+                instrumentName = lastBtClick;
             }
             otherBtClick = false;
         }

@@ -8,7 +8,7 @@ namespace ObroMex
     {
         MasterClass myMaster;
         public Window myWindow;
-        public string stTemp = "";
+        public string instrumentName = "";
         public ucMedia()
         {
             InitializeComponent();
@@ -17,8 +17,8 @@ namespace ObroMex
 
         /// <summary>
         /// Reloads only when becoming visible and the main window is not closing. It clears all
-        /// three lists and refills them from stTemp under a wait cursor. myWindow must be a Window1
-        /// set before the control is shown.
+        /// three lists and refills them from instrumentName under a wait cursor. myWindow must be a
+        /// Window1 set before the control is shown.
         /// </summary>
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
@@ -32,7 +32,7 @@ namespace ObroMex
 
                 ((Window1)myWindow).Cursor = Cursors.Wait;
 
-                ((Window1)myWindow).ItemsList = myMaster.GetItemsAndSetPlayList(stTemp, this.ImageListBox, this.AudioListBox, this.VideoListBox, this);
+                ((Window1)myWindow).ItemsList = myMaster.GetItemsAndSetPlayList(instrumentName, this.ImageListBox, this.AudioListBox, this.VideoListBox, this);
 
                 ((Window1)myWindow).Cursor = Cursors.Arrow;
 

@@ -19,7 +19,7 @@ namespace ObroMex
         /// FirstPageShow.
         /// </summary>
         public bool firstButtonClick = false;
-        InstrumentsClass myStyle;
+        InstrumentsClass myTheory;
         int loadbt = 0;
         public Window myWindow;
         /// <summary>
@@ -45,7 +45,7 @@ namespace ObroMex
         /// </summary>
         public string pageStr = "";
         string btCLick = "";
-        public Border myBorder2 = new Border();
+        public Border lastBorder = new Border();
         public usMusicTheory()
         {
             InitializeComponent();
@@ -503,11 +503,11 @@ namespace ObroMex
             stText.Children.Clear();
             TheoryListBox.ScrollIntoView(bt1);
             if (pageStr != "mybt1")
-                myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[0], ref myBorder2);
-            // myStyle is made here when no lesson has been opened yet by Clicked or JustFunction.
-            if (myStyle == null)
-                myStyle = new InstrumentsClass(myWindow);
-            myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[0], ref lastBorder);
+            // myTheory is made here when no lesson has been opened yet by Clicked or JustFunction.
+            if (myTheory == null)
+                myTheory = new InstrumentsClass(myWindow);
+            myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
             pageStr = "mybt1";
         }
         /// <summary>
@@ -522,9 +522,9 @@ namespace ObroMex
             mySViewer.Focus();
             // The previous InstrumentsClass may have a media window open. It is closed before the
             // object is replaced, because nothing keeps a reference to the old one afterwards.
-            if (myStyle != null)
-                myStyle.CloseMediaWindow();
-            myStyle = new InstrumentsClass(myWindow);
+            if (myTheory != null)
+                myTheory.CloseMediaWindow();
+            myTheory = new InstrumentsClass(myWindow);
             // From here on FirstPageShow is told that a lesson button, not a category button,
             // opened the page.
             firstButtonClick = true;
@@ -539,8 +539,8 @@ namespace ObroMex
                         // other lessons it always runs, because their branches set pageStr before
                         // this check would matter.
                         if (pageStr != "first")
-                            myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[0], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                            myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[0], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                         pageStr = "mybt1";
                     }
                     break;
@@ -552,8 +552,8 @@ namespace ObroMex
                         pageStr = "mybt2";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[1], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[1], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt3":
@@ -562,8 +562,8 @@ namespace ObroMex
                         pageStr = "mybt3";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[2], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[2], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt4":
@@ -572,8 +572,8 @@ namespace ObroMex
                         pageStr = "mybt4";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[3], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[3], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt5":
@@ -582,8 +582,8 @@ namespace ObroMex
                         pageStr = "mybt5";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[4], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[4], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt6":
@@ -592,8 +592,8 @@ namespace ObroMex
                         pageStr = "mybt6";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[5], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[5], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt7":
@@ -602,8 +602,8 @@ namespace ObroMex
                         pageStr = "mybt7";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[6], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[6], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt8":
@@ -612,8 +612,8 @@ namespace ObroMex
                         pageStr = "mybt8";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[7], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[7], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt9":
@@ -622,8 +622,8 @@ namespace ObroMex
                         pageStr = "mybt9";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[8], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[8], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt10":
@@ -632,8 +632,8 @@ namespace ObroMex
                         pageStr = "mybt10";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[9], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[9], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt11":
@@ -642,8 +642,8 @@ namespace ObroMex
                         pageStr = "mybt11";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[10], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[10], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt12":
@@ -652,8 +652,8 @@ namespace ObroMex
                         pageStr = "mybt12";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[11], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[11], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt13":
@@ -662,8 +662,8 @@ namespace ObroMex
                         pageStr = "mybt13";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[12], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[12], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt14":
@@ -672,8 +672,8 @@ namespace ObroMex
                         pageStr = "mybt14";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[13], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[13], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt15":
@@ -682,8 +682,8 @@ namespace ObroMex
                         pageStr = "mybt15";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[14], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[14], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt16":
@@ -692,8 +692,8 @@ namespace ObroMex
                         pageStr = "mybt16";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[15], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[15], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt17":
@@ -702,8 +702,8 @@ namespace ObroMex
                         pageStr = "mybt17";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[16], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[16], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
                 case "bt18":
@@ -712,8 +712,8 @@ namespace ObroMex
                         pageStr = "mybt18";
                         stMedia.Children.Clear();
                         stText.Children.Clear();
-                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[17], ref myBorder2);
-                        myStyle.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
+                        myMaster.FirstPageShow("", theoryString, firstButtonClick, myBorder[17], ref lastBorder);
+                        myTheory.GetForDynamicSet(btClick, "Page", theoryString, stMedia, stText, this, "Theory", "Data2.xml");
                     }
                     break;
             }
@@ -725,12 +725,12 @@ namespace ObroMex
         public void JustFunction()
         {
             // As in Clicked, the media window of the object being replaced is closed first.
-            if (myStyle != null)
-                myStyle.CloseMediaWindow();
-            myStyle = new InstrumentsClass(myWindow);
+            if (myTheory != null)
+                myTheory.CloseMediaWindow();
+            myTheory = new InstrumentsClass(myWindow);
             stMedia.Children.Clear();
             stText.Children.Clear();
-            myStyle.GetForDynamicSet(btClick, "Page", bt1.Title.ToString(), stMedia, stText, this, "Theory", "Data2.xml");
+            myTheory.GetForDynamicSet(btClick, "Page", bt1.Title.ToString(), stMedia, stText, this, "Theory", "Data2.xml");
             mySViewer.Focus();
             TheoryListBox.ScrollIntoView(bt1);
         }
@@ -741,14 +741,14 @@ namespace ObroMex
         /// </summary>
         public void JustFunction(string btName, string pageNumber, string style)
         {
-            if (myStyle != null)
-                myStyle.CloseMediaWindow();
-            myStyle = new InstrumentsClass(myWindow);
+            if (myTheory != null)
+                myTheory.CloseMediaWindow();
+            myTheory = new InstrumentsClass(myWindow);
             stMedia.Children.Clear();
             stText.Children.Clear();
             // The category is passed in rather than taken from btClick, so this overload can show
             // a page from a category other than the selected one.
-            myStyle.GetForDynamicSet(style, "Page", pageNumber, stMedia, stText, this, "Theory", "Data2.xml");
+            myTheory.GetForDynamicSet(style, "Page", pageNumber, stMedia, stText, this, "Theory", "Data2.xml");
             mySViewer.Focus();
             NewButton myBt = new NewButton();
             switch (btName)
@@ -915,8 +915,8 @@ namespace ObroMex
         /// </summary>
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            if (myStyle != null)
-                myStyle.CloseMediaWindow();
+            if (myTheory != null)
+                myTheory.CloseMediaWindow();
         }
         /// <summary>
         /// Focus is moved into the viewers programmatically on mouse movement, so their focus
